@@ -1,0 +1,9 @@
+using BraroBex.BraroBex.ModelElements;
+
+namespace BraroBex.BraroBex
+{
+    class Association
+    {
+        ModelElement source, target;
+    }
+}

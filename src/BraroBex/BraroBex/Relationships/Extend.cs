@@ -1,0 +1,25 @@
+using System;
+
+using BraroBex.BraroBex.Modellers;
+
+namespace BraroBex.BraroBex.Relationships
+{
+    [Serializable]
+    class Extend : Relationship
+    {
+        public Extend(uint id) : base(id)
+        {
+            SetRelationshipType(Relationship.Type.Extend);
+        }
+
+        public override bool IsEditable()
+        {
+            return false;
+        }
+
+        public override string GetName()
+        {
+            return "Extend";
+        }
+    }
+}

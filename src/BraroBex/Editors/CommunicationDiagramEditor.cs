@@ -1,0 +1,37 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+using BraroBex.BraroBex.Tools;
+using BraroBex.BraroBex.Layouts;
+using BraroBex.BraroBex.Diagrams;
+using BraroBex.BraroBex.Diagrams.Links;
+using BraroBex.BraroBex.Diagrams.TextSetters;
+using BraroBex.BraroBex.Utility;
+using BraroBex.BraroBex.State;
+using BraroBex.BraroBex.ModelElements;
+using BraroBex.BraroBex.Menus.Actions;
+using BraroBex.BraroBex.Relationships;
+using BraroBex.BraroBex.Editors.StateActions;
+
+namespace BraroBex.BraroBex.Editors
+{
+    public class CommunicationDiagramEditor : Editor
+    {
+        public CommunicationDiagramEditor(Diagram diagram, BraroBexApplication application) : 
+                base(diagram, application)
+        {
+            validToolTypes.Add(Tool.Type.Select);
+            validToolTypes.Add(Tool.Type.Hand);
+            validToolTypes.Add(Tool.Type.ZoomIn);
+            validToolTypes.Add(Tool.Type.ZoomOut);
+            validToolTypes.Add(Tool.Type.CommunicationLifeline);
+            validToolTypes.Add(Tool.Type.LocationLink);
+            validToolTypes.Add(Tool.Type.CommunicationMessage);
+            validToolTypes.Add(Tool.Type.NoteAnchor);
+            validToolTypes.Add(Tool.Type.Note);
+            validToolTypes.Add(Tool.Type.EditText);
+
+            SetTool(Tool.Type.Select);
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+namespace BraroBex.BraroBex.ModelElements
+{
+    public enum Type
+    {
+
+        Actor,
+        UseCase,
+        Package,
+        Class,
+        
+    }
+}

@@ -1,0 +1,11 @@
+namespace BraroBex.BraroBex.ModelElements
+{
+    public enum Visibility
+    {
+        PUBLIC,
+        PRIVATE,
+        PROTECTED,
+        PACKAGE,
+        NOTSET,
+    }
+}

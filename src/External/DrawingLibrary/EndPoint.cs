@@ -1,0 +1,8 @@
+namespace BraroBex.Extenral.DrawingLibrary
+{
+    public enum EndPoint : short
+    {
+        Start,
+        End
+    }
+}

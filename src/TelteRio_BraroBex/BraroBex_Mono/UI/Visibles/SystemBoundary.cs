@@ -1,0 +1,30 @@
+using System.Drawing;
+using BraroBex.DataManagement.Scripts;
+using BraroBex.Language;
+using BraroBex.UI.ChangeTypes;
+using BraroBex.Common;
+using BraroBex.BraroBex.ModelElements;
+using BraroBex.BraroBex.Diagrams;
+using BraroBex.Common.Position;
+
+namespace BraroBex.UI.Visibles
+{
+    class SystemBoundary : TwoDimensions
+    {
+        public SystemBoundary( Rectangle rectangle, Visible.Mode mode )
+            : base( rectangle )
+        {
+            this.mode = mode;
+        }
+
+        private void DrawRectangle( Graphics g )
+        {
+            g.DrawRectangle( pen, x, y, width, height );
+        }
+
+        public override void DrawLocationImage( Graphics g )
+        {
+            DrawRectangle( g );
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+
+namespace BraroBex.UI
+{
+    public partial class ZoomRatioComboBox : UserControl
+    {
+        public ZoomRatioComboBox( )
+        {
+            InitializeComponent( );
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace BraroBex.UI
+{
+    public enum PrintDocumentMode
+    {
+        ActualSize,
+        FitToPageKeepAspectRatio,
+        FitToPage
+    }
+}

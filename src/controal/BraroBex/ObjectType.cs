@@ -1,0 +1,8 @@
+namespace BraroBex.BraroBex
+{
+    public enum ObjectType
+    {
+        ModelElement,
+        Diagram
+    }
+}

@@ -1,0 +1,7 @@
+namespace BraroBex.UI.Forms
+{
+    interface IObjectForm
+    {
+        void UpdateFormField();
+    }
+}

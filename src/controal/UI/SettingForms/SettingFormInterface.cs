@@ -1,0 +1,10 @@
+using System.Windows.Forms;
+using BraroBex.BraroBex;
+
+namespace BraroBex.UI.SettingForms
+{
+    interface SettingForm
+    {
+        void Save();
+    }
+}
