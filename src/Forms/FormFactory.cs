@@ -1,6 +1,6 @@
 using BraroBex.BraroBex.Diagrams;
 using BraroBex.BraroBex.ModelElements;
-using BraroBex.BraroBex.Links;
+using BraroBex.BraroBex.Diagrams.Links;
 using BraroBex.BraroBex.Relationships;
 using BraroBex.UI.Forms;
 using System.Windows.Forms;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using BraroBex.BraroBex.Editors;
 using BraroBex.BraroBex.Relationships;
-using BraroBex.BraroBex.Drawables;
 using BraroBex.BraroBex.Diagrams;
 using BraroBex.BraroBex.ModelElements;
 

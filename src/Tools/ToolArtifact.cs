@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Resources;
 
 using BraroBex.BraroBex.Diagrams;
-using BraroBex.BraroBex.Drawables;
 using BraroBex.BraroBex.Editors;
 using BraroBex.BraroBex.ModelElements;
 

@@ -7,7 +7,6 @@ using System.Resources;
 using BraroBex.BraroBex.Relationships;
 using BraroBex.BraroBex.ModelElements;
 using BraroBex.BraroBex.Editors;
-using BraroBex.BraroBex.Drawables;
 using BraroBex.BraroBex.Diagrams;
 
 namespace BraroBex.BraroBex.Tools

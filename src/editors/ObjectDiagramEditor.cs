@@ -1,6 +1,5 @@
 using System;
 using BraroBex.BraroBex.Diagrams;
-using BraroBex.BraroBex.Factories;
 using BraroBex.UI;
 
 using Util = BraroBex.BraroBex.Util;

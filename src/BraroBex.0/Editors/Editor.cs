@@ -150,7 +150,7 @@ namespace BraroBex.BraroBex.Editors {
 	    }
 	}
 
-        private void OnToolStateChange(ToolSelectStates.State state) {
+        private void OnToolStateChange(Tools.ToolSelectStates.State state) {
 
         }
 
@@ -369,7 +369,7 @@ namespace BraroBex.BraroBex.Editors {
 
             SetTool(Tool.Type.Select);
 	    ToolSelect toolSelect = (ToolSelect)this.tool;
-	    toolSelect.SetState(new ToolSelectStates.StateMultipleObjects(toolSelect, GetDiagram(), locations, links));
+	    toolSelect.SetState(new Tools.ToolSelectStates.StateMultipleObjects(toolSelect, GetDiagram(), locations, links));
             ChangeDiagramPosition();
 	}
 

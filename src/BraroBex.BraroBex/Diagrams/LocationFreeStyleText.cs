@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 
 using BraroBex.BraroBex.ModelElements;
-using BraroBex.BraroBex.Utils;
 
 namespace BraroBex.BraroBex.Diagrams
 {

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using BraroBex.BraroBex.ModelElements;
-using BraroBex.BraroBex.Utils;
 
 namespace BraroBex.BraroBex.Diagrams
 {

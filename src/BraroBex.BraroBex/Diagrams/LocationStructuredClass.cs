@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 
 using BraroBex.BraroBex.ModelElements;
-using BraroBex.BraroBex.Utils;
 using BraroBex.UI;
 
 namespace BraroBex.BraroBex.Diagrams

@@ -5,7 +5,6 @@ using System.Xml.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Text.RegularExpressions;
 
-using BraroBex.BraroBex.Component.Tree;
 using BraroBex.BraroBex.Diagrams;
 using BraroBex.BraroBex.ModelElements;
 using BraroBex.BraroBex.Relationships;

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using BraroBex.BraroBex.ModelElements;
-using BraroBex.BraroBex.Databases;
 
 namespace BraroBex.BraroBex.Diagrams
 {

@@ -1,5 +1,4 @@
 using System;
-using BraroBex.BraroBex.Actions;
 using BraroBex.BraroBex.Relationships;
 
 namespace BraroBex.BraroBex.Diagrams {

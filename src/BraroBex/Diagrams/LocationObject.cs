@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using BraroBex.BraroBex.Diagrams.TextSetters;
-using BraroBex.BraroBex.Utility;
 
 namespace BraroBex.BraroBex.Diagrams
 {

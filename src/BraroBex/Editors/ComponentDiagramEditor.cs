@@ -2,10 +2,8 @@ using System;
 using System.Windows.Forms;
 using BraroBex.BraroBex.Diagrams;
 using BraroBex.BraroBex.Tools;
-using BraroBex.BraroBex.Sequences;
-using BraroBex.BraroBex.Links;
+using BraroBex.BraroBex.Diagrams.Links;
 using BraroBex.BraroBex.ModelElements;
-using BraroBex.BraroBex.Translator;
 
 namespace BraroBex.BraroBex.Editors
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using BraroBex.BraroBex.Actions;
 using BraroBex.BraroBex.Diagrams;
 using BraroBex.BraroBex.ModelElements;
 using BraroBex.BraroBex.Relationships;

@@ -2,16 +2,11 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using BraroBex.BraroBex.Tools;
-using BraroBex.BraroBex.Layouts;
 using BraroBex.BraroBex.Diagrams;
 using BraroBex.BraroBex.Diagrams.Links;
 using BraroBex.BraroBex.Diagrams.TextSetters;
-using BraroBex.BraroBex.Utility;
-using BraroBex.BraroBex.State;
 using BraroBex.BraroBex.ModelElements;
-using BraroBex.BraroBex.Menus.Actions;
 using BraroBex.BraroBex.Relationships;
-using BraroBex.BraroBex.Editors.StateActions;
 
 namespace BraroBex.BraroBex.Editors
 {

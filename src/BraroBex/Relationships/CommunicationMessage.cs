@@ -1,7 +1,6 @@
 using System;
 using BraroBex.BraroBex.Stereotypes;
 using System.ComponentModel;
-using BraroBex.BraroBex.UMLDrawer;
 
 namespace BraroBex.BraroBex.Relationships
 {

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using BraroBex.BraroBex.UMLDrawer;
 using BraroBex.BraroBex.Stereotypes;
 
 namespace BraroBex.BraroBex.Relationships

@@ -1,6 +1,4 @@
 using System;
-using BraroBex.BraroBex.UMLDrawer;
-using BraroBex.BraroBex.Magnets;
 using System.ComponentModel;
 
 namespace BraroBex.BraroBex.Relationships

@@ -5,7 +5,6 @@ using BraroBex.BraroBex.Diagrams;
 using BraroBex.BraroBex.Diagrams.TextSetters;
 using BraroBex.BraroBex.Relationships;
 using BraroBex.BraroBex.Editors;
-using BraroBex.BraroBex.Util;
 using Type = BraroBex.BraroBex.ModelElements.Type;
 
 namespace BraroBex.BraroBex.Tools

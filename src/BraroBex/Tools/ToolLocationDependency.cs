@@ -6,7 +6,6 @@ using BraroBex.BraroBex.Diagrams.TextSetters;
 using BraroBex.BraroBex.Relationships;
 using BraroBex.BraroBex.Editors;
 using BraroBex.BraroBex.Diagrams.Links;
-using BraroBex.BraroBex.Util;
 using Type = BraroBex.BraroBex.ModelElements.Type;
 
 namespace BraroBex.BraroBex.Tools

@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using BraroBex.BraroBex;
 using BraroBex.BraroBex.Editors;
-using BraroBex.BraroBex.Exceptions;
 using BraroBex.BraroBex.Tools;
 using BraroBex.UI.ToolStrips;
 

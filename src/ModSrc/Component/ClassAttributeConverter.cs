@@ -3,11 +3,11 @@ namespace BraroBex.BraroBex.Component
 	using System;
 	using System.ComponentModel;
 	using System.Globalization;
-	using BraroBex.BraroBex.ModelElements;
+	using global::BraroBex.BraroBex.ModelElements;
 	
 	internal class ClassAttributeConverter : TypeConverter
 	{
-		public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
+		public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, System.Type destinationType)
 		{
 			if (value is System.Collections.Generic.List<ClassAttribute>) {
 				if (((System.Collections.Generic.List<ClassAttribute>)value).Count > 0) {
@@ -29,7 +29,7 @@ namespace BraroBex.BraroBex.Component
 			}
 		}
 		
-		public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
+		public override bool CanConvertFrom(ITypeDescriptorContext context, System.Type sourceType)
 		{
 			return true;
 		}

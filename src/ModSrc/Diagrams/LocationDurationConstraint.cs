@@ -5,8 +5,8 @@ namespace BraroBex.BraroBex.Diagrams
 	using System.Drawing.Drawing2D;
 	using System.Windows.Forms;
 	using System.ComponentModel;
-	using BraroBex.BraroBex.ModelElements;
-	using BraroBex.BraroBex.Component;
+	using global::BraroBex.BraroBex.ModelElements;
+	using global::BraroBex.BraroBex.Component;
 	
 	[Serializable]
 	public class LocationDurationConstraint : Location

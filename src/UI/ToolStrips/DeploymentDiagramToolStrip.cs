@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using BraroBex.BraroBex.Editors;
 using BraroBex.BraroBex.Tools;
-using BraroBex.UI.Observers;
 
 namespace BraroBex.UI.ToolStrips
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using BraroBex.BraroBex.Diagrams;
 using BraroBex.BraroBex.ModelElements;
-using BraroBex.BraroBex.Util;
 using Type = BraroBex.BraroBex.ModelElements.Type;
 
 namespace BraroBex.UI.TreeView

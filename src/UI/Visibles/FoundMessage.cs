@@ -1,12 +1,10 @@
 using BraroBex.BraroBex.Diagrams;
 using BraroBex.Extenral.DrawingLibrary;
-using BraroBex.BraroBex.Assemblers;
-using BraroBex.BraroBex.Models;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using BraroBex.BraroBex.Links;
+using BraroBex.BraroBex.Diagrams.Links;
 using BraroBex.BraroBex.ModelElements;
 
 namespace BraroBex.UI.Visibles

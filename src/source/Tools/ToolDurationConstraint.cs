@@ -2,7 +2,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using BraroBex.BraroBex.Diagrams;
 using BraroBex.BraroBex.Editors;
-using BraroBex.BraroBex.Utils;
 
 namespace BraroBex.BraroBex.Tools
 {

@@ -2,8 +2,6 @@ using System.Windows.Forms;
 using BraroBex.BraroBex.Diagrams;
 using BraroBex.BraroBex.Diagrams.Links;
 using BraroBex.BraroBex.Editors;
-using BraroBex.BraroBex.Texts;
-using BraroBex.BraroBex.Utils;
 
 namespace BraroBex.BraroBex.Tools
 {

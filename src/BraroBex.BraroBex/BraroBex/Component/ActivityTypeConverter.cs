@@ -23,7 +23,7 @@ namespace BraroBex.BraroBex.Component {
         /// <param name="value">value</param>
         /// <param name="destinationType">string</param>
         /// <returns>string</returns>
-        override public object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
+        override public object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, System.Type destinationType)
         {
             if (value is List<ReadOnlyActivity>)
             {

@@ -14,7 +14,7 @@ namespace BraroBex.BraroBex.Diagrams {
     [Serializable]
     class TimingDiagram : Diagram
     {
-        public TimingDiagram(uint id, string name, Package package)
+        public TimingDiagram(uint id, string name, ModelElements.Package package)
             : base(id, package)
         {
             this.SetNameNoCheck(name);

@@ -1,5 +1,4 @@
 using System.Drawing;
-using BraroBex.BraroBex.Utils;
 
 namespace BraroBex.BraroBex.Diagrams.TextSetters
 {

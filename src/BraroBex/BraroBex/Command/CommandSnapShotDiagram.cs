@@ -7,7 +7,6 @@ using BraroBex.BraroBex.Diagrams;
 using BraroBex.BraroBex.ModelElements;
 using BraroBex.BraroBex.Relationships;
 using BraroBex.BraroBex.Stereotypes;
-using BraroBex.BraroBex.Exceptions;
 
 
 namespace BraroBex.BraroBex.Commands

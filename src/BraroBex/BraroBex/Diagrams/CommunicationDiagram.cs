@@ -1,5 +1,4 @@
 using System;
-using BraroBex.BraroBex.Constraints;
 using System.Windows.Forms;
 using System.Drawing;
 using BraroBex.BraroBex.Diagrams.TextSetters;

@@ -1,8 +1,6 @@
 using System;
 using System.Drawing;
 using BraroBex.BraroBex.ModelElements;
-using BraroBex.BraroBex.Magnets;
-using BraroBex.BraroBex.Databases;
 using BraroBex.BraroBex.Tools;
 using System.ComponentModel;
 using BraroBex.BraroBex.Diagrams.TextSetters;

@@ -2,8 +2,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using BraroBex.BraroBex.ModelElements;
-using BraroBex.BraroBex.Magnets;
-using BraroBex.BraroBex.Databases;
 using BraroBex.BraroBex.Diagrams.TextSetters;
 using BraroBex.BraroBex.Commands;
 using BraroBex.BraroBex.Editors;

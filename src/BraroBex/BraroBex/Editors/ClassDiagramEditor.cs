@@ -3,10 +3,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using BraroBex.BraroBex.Diagrams;
 using BraroBex.BraroBex.Tools;
-using BraroBex.BraroBex.Sequences;
-using BraroBex.BraroBex.Links;
+using BraroBex.BraroBex.Diagrams.Links;
 using BraroBex.BraroBex.ModelElements;
-using BraroBex.BraroBex.Translator;
 
 namespace BraroBex.BraroBex.Editors
 {

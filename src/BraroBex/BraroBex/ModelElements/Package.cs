@@ -3,7 +3,6 @@ using System.Xml.Serialization;
 using System.Windows.Forms;
 using System.Collections.Generic;
 
-using BraroBex.BraroBex.Drawings;
 using BraroBex.BraroBex.Diagrams;
 
 namespace BraroBex.BraroBex.ModelElements

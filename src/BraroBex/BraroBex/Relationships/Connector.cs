@@ -1,5 +1,5 @@
 using BraroBex.BraroBex.Diagrams;
-using BraroBex.BraroBex.Links;
+using BraroBex.BraroBex.Diagrams.Links;
 using System;
 using System.ComponentModel;
 

@@ -1,6 +1,5 @@
 using System;
 
-using BraroBex.BraroBex.Modellers;
 
 namespace BraroBex.BraroBex.Relationships
 {

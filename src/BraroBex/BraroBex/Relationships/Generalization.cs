@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 
-using BraroBex.BraroBex.Modellers;
 using BraroBex.BraroBex.ModelElements;
 
 

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel.Design;
 using System.Drawing.Design;
 
-using BraroBex.BraroBex.Modellers;
 using BraroBex.BraroBex.ModelElements;
 using BraroBex.BraroBex.Relationships;
 namespace BraroBex.BraroBex.Stereotypes

@@ -1,10 +1,7 @@
 using System;
 using BraroBex.BraroBex.Diagrams;
-using BraroBex.BraroBex.Modellers;
 using BraroBex.BraroBex.Editors;
-using BraroBex.BraroBex.Actions;
 using BraroBex.BraroBex.Relationships;
-using Message = BraroBex.BraroBex.Relationships.Message;
 
 namespace BraroBex.BraroBex.Tools
 {

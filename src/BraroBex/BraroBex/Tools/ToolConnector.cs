@@ -2,11 +2,8 @@ using System;
 using System.Windows.Forms;
 using BraroBex.UI.Forms;
 using BraroBex.BraroBex.Diagrams;
-using BraroBex.BraroBex.Modellers;
 using BraroBex.BraroBex.Editors;
-using BraroBex.BraroBex.Actions;
 using BraroBex.BraroBex.Relationships;
-using Message = BraroBex.BraroBex.Relationships.Message;
 namespace BraroBex.BraroBex.Tools
 {
     class ToolConnector : ToolRelationship

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using BraroBex.BraroBex.Commands;
-using BraroBex.BraroBex.LinkTexts;
 using BraroBex.BraroBex.Diagrams;
 using System.Drawing;
 using System.Drawing.Imaging;

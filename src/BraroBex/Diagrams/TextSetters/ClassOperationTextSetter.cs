@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using BraroBex.BraroBex.ModelElements;
-using BraroBex.BraroBex.Utility;
 
 namespace BraroBex.BraroBex.Diagrams.TextSetters
 {

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using BraroBex.BraroBex.ModelElements;
-using BraroBex.BraroBex.Databases;
 using BraroBex.BraroBex.Diagrams;
 using BraroBex.BraroBex.Diagrams.TextSetters;
 using BraroBex.BraroBex.Commands;

@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.Windows.Forms;
-using BraroBex.BraroBex.Utility;
 
 namespace BraroBex.BraroBex.Diagrams.TextSetters
 {

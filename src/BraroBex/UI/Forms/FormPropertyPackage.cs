@@ -4,7 +4,6 @@ using BraroBex.UI;
 using BraroBex.BraroBex.Diagrams;
 using BraroBex.BraroBex.ModelElements;
 using BraroBex.BraroBex.Stereotypes;
-using BraroBex.BraroBex.Modellers;
 
 
 namespace BraroBex.UI.Forms

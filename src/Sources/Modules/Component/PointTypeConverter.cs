@@ -13,7 +13,7 @@ namespace BraroBex.BraroBex.Component
         private List<AttributeType.Type> attributes;
         private List<string> states;
 
-        public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
+        public override bool CanConvertFrom(ITypeDescriptorContext context, System.Type sourceType)
         {
 
             if (sourceType == typeof(string))
@@ -34,7 +34,7 @@ namespace BraroBex.BraroBex.Component
             return base.ConvertFrom(context, culture, value);
         }
 
-        public override object ConvertTo(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value, Type destinationType)
+        public override object ConvertTo(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value, System.Type destinationType)
         {
             if (destinationType == typeof(string))
             {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using BraroBex.BraroBex.Editors;
-using BraroBex.BraroBex.Elements;
 using BraroBex.BraroBex.Tools;
 
 namespace BraroBex.UI.ToolStrips
@@ -105,7 +104,7 @@ namespace BraroBex.UI.ToolStrips
             // toolStripButtonSelect
             // 
             this.toolStripButtonSelect.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripButtonSelect.Image = global::BraroBex.UI.Resource1.select;
+            this.toolStripButtonSelect.Image = global::BraroBex.Resource1.select;
             this.toolStripButtonSelect.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripButtonSelect.Name = "toolStripButtonSelect";
             this.toolStripButtonSelect.Size = new System.Drawing.Size(23, 22);
@@ -115,7 +114,7 @@ namespace BraroBex.UI.ToolStrips
             // toolStripButtonHand
             // 
             this.toolStripButtonHand.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripButtonHand.Image = global::BraroBex.UI.Resource1.hand;
+            this.toolStripButtonHand.Image = global::BraroBex.Resource1.hand;
             this.toolStripButtonHand.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripButtonHand.Name = "toolStripButtonHand";
             this.toolStripButtonHand.Size = new System.Drawing.Size(23, 22);
@@ -125,7 +124,7 @@ namespace BraroBex.UI.ToolStrips
             // toolStripButtonZoomIn
             // 
             this.toolStripButtonZoomIn.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripButtonZoomIn.Image = global::BraroBex.UI.Resource1.zoomIn;
+            this.toolStripButtonZoomIn.Image = global::BraroBex.Resource1.zoomIn;
             this.toolStripButtonZoomIn.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripButtonZoomIn.Name = "toolStripButtonZoomIn";
             this.toolStripButtonZoomIn.Size = new System.Drawing.Size(23, 22);
@@ -135,7 +134,7 @@ namespace BraroBex.UI.ToolStrips
             // toolStripButtonZoomOut
             // 
             this.toolStripButtonZoomOut.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripButtonZoomOut.Image = global::BraroBex.UI.Resource1.zoomOut;
+            this.toolStripButtonZoomOut.Image = global::BraroBex.Resource1.zoomOut;
             this.toolStripButtonZoomOut.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripButtonZoomOut.Name = "toolStripButtonZoomOut";
             this.toolStripButtonZoomOut.Size = new System.Drawing.Size(23, 22);
@@ -150,7 +149,7 @@ namespace BraroBex.UI.ToolStrips
             // toolStripButtonObject
             // 
             this.toolStripButtonObject.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripButtonObject.Image = global::BraroBex.UI.Resource1._object;
+            this.toolStripButtonObject.Image = global::BraroBex.Resource1._object;
             this.toolStripButtonObject.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripButtonObject.Name = "toolStripButtonObject";
             this.toolStripButtonObject.Size = new System.Drawing.Size(23, 22);
@@ -160,7 +159,7 @@ namespace BraroBex.UI.ToolStrips
             // toolStripButtonNavigableToNavigable
             // 
             this.toolStripButtonNavigableToNavigable.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripButtonNavigableToNavigable.Image = global::BraroBex.UI.Resource1.navigableToNavigable;
+            this.toolStripButtonNavigableToNavigable.Image = global::BraroBex.Resource1.navigableToNavigable;
             this.toolStripButtonNavigableToNavigable.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripButtonNavigableToNavigable.Name = "toolStripButtonNavigableToNavigable";
             this.toolStripButtonNavigableToNavigable.Size = new System.Drawing.Size(23, 22);
@@ -170,7 +169,7 @@ namespace BraroBex.UI.ToolStrips
             // toolStripButtonUndefinedToNavigable
             // 
             this.toolStripButtonUndefinedToNavigable.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripButtonUndefinedToNavigable.Image = global::BraroBex.UI.Resource1.transition;
+            this.toolStripButtonUndefinedToNavigable.Image = global::BraroBex.Resource1.transition;
             this.toolStripButtonUndefinedToNavigable.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripButtonUndefinedToNavigable.Name = "toolStripButtonUndefinedToNavigable";
             this.toolStripButtonUndefinedToNavigable.Size = new System.Drawing.Size(23, 22);
@@ -180,7 +179,7 @@ namespace BraroBex.UI.ToolStrips
             // toolStripButtonNotNavigableToNavigable
             // 
             this.toolStripButtonNotNavigableToNavigable.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripButtonNotNavigableToNavigable.Image = global::BraroBex.UI.Resource1.NotNavigableToNavigable;
+            this.toolStripButtonNotNavigableToNavigable.Image = global::BraroBex.Resource1.NotNavigableToNavigable;
             this.toolStripButtonNotNavigableToNavigable.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripButtonNotNavigableToNavigable.Name = "toolStripButtonNotNavigableToNavigable";
             this.toolStripButtonNotNavigableToNavigable.Size = new System.Drawing.Size(23, 22);
@@ -190,7 +189,7 @@ namespace BraroBex.UI.ToolStrips
             // toolStripButtonUndefinedToUndefined
             // 
             this.toolStripButtonUndefinedToUndefined.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripButtonUndefinedToUndefined.Image = global::BraroBex.UI.Resource1.association;
+            this.toolStripButtonUndefinedToUndefined.Image = global::BraroBex.Resource1.association;
             this.toolStripButtonUndefinedToUndefined.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripButtonUndefinedToUndefined.Name = "toolStripButtonUndefinedToUndefined";
             this.toolStripButtonUndefinedToUndefined.Size = new System.Drawing.Size(23, 22);
@@ -200,7 +199,7 @@ namespace BraroBex.UI.ToolStrips
             // toolStripButtonNotNavigableToNotNavigable
             // 
             this.toolStripButtonNotNavigableToNotNavigable.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripButtonNotNavigableToNotNavigable.Image = global::BraroBex.UI.Resource1.notNavigableToNotNavigable;
+            this.toolStripButtonNotNavigableToNotNavigable.Image = global::BraroBex.Resource1.notNavigableToNotNavigable;
             this.toolStripButtonNotNavigableToNotNavigable.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripButtonNotNavigableToNotNavigable.Name = "toolStripButtonNotNavigableToNotNavigable";
             this.toolStripButtonNotNavigableToNotNavigable.Size = new System.Drawing.Size(23, 22);
@@ -215,7 +214,7 @@ namespace BraroBex.UI.ToolStrips
             // toolStripButtonNote
             // 
             this.toolStripButtonNote.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripButtonNote.Image = global::BraroBex.UI.Resource1.note;
+            this.toolStripButtonNote.Image = global::BraroBex.Resource1.note;
             this.toolStripButtonNote.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripButtonNote.Name = "toolStripButtonNote";
             this.toolStripButtonNote.Size = new System.Drawing.Size(23, 22);
@@ -225,7 +224,7 @@ namespace BraroBex.UI.ToolStrips
             // toolStripButtonNoteAnchor
             // 
             this.toolStripButtonNoteAnchor.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripButtonNoteAnchor.Image = global::BraroBex.UI.Resource1.noteAnchor;
+            this.toolStripButtonNoteAnchor.Image = global::BraroBex.Resource1.noteAnchor;
             this.toolStripButtonNoteAnchor.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripButtonNoteAnchor.Name = "toolStripButtonNoteAnchor";
             this.toolStripButtonNoteAnchor.Size = new System.Drawing.Size(23, 22);
@@ -240,7 +239,7 @@ namespace BraroBex.UI.ToolStrips
             // toolStripButtonAutoResizeFrame
             // 
             this.toolStripButtonAutoResizeFrame.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripButtonAutoResizeFrame.Image = global::BraroBex.UI.Resource1.autoResizeFrame;
+            this.toolStripButtonAutoResizeFrame.Image = global::BraroBex.Resource1.autoResizeFrame;
             this.toolStripButtonAutoResizeFrame.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripButtonAutoResizeFrame.Name = "toolStripButtonAutoResizeFrame";
             this.toolStripButtonAutoResizeFrame.Size = new System.Drawing.Size(23, 22);
@@ -250,7 +249,7 @@ namespace BraroBex.UI.ToolStrips
             // toolStripButtonFreeStyleText
             // 
             this.toolStripButtonFreeStyleText.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripButtonFreeStyleText.Image = global::BraroBex.UI.Resource1.freeStyleText;
+            this.toolStripButtonFreeStyleText.Image = global::BraroBex.Resource1.freeStyleText;
             this.toolStripButtonFreeStyleText.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripButtonFreeStyleText.Name = "toolStripButtonFreeStyleText";
             this.toolStripButtonFreeStyleText.Size = new System.Drawing.Size(23, 22);
@@ -260,7 +259,7 @@ namespace BraroBex.UI.ToolStrips
             // toolStripButtonFreeStyleLine
             // 
             this.toolStripButtonFreeStyleLine.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripButtonFreeStyleLine.Image = global::BraroBex.UI.Resource1.freeStyleLine;
+            this.toolStripButtonFreeStyleLine.Image = global::BraroBex.Resource1.freeStyleLine;
             this.toolStripButtonFreeStyleLine.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripButtonFreeStyleLine.Name = "toolStripButtonFreeStyleLine";
             this.toolStripButtonFreeStyleLine.Size = new System.Drawing.Size(23, 22);

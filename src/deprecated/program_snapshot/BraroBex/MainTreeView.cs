@@ -1,10 +1,5 @@
 using System.Windows.Forms;
-using BraroBex.BraroBex.UseCases;
-using BraroBex.BraroBex.Actors;
 using BraroBex.BraroBex.Diagrams;
-using BraroBex.BraroBex.Activities;
-using BraroBex.BraroBex.Systems;
-using BraroBex.BraroBex.DomainClasses;
 
 
 namespace BraroBex

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using BraroBex.BraroBex.Diagrams;
-using StateMachine.UI;
 using BraroBex.UI.Popups;
 
 namespace BraroBex.UI.Forms {

@@ -2,10 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using BraroBex.BraroBex.Diagrams.TextSetters;
-using BraroBex.BraroBex.NodeSetters;
 using BraroBex.BraroBex.Relationships;
 using BraroBex.BraroBex.Tools;
-using BraroBex.BraroBex.UndoRedo;
 
 namespace BraroBex.BraroBex.Diagrams
 {

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using BraroBex.BraroBex.Locale;
 
 namespace BraroBex.BraroBex.Diagrams
 {

@@ -6,11 +6,10 @@ namespace BraroBex.BraroBex.Diagrams
 	using System.ComponentModel;
 	using System.Runtime.Serialization.Formatters.Binary;
 	using System.IO;
-	using BraroBex.BraroBex;
-	using BraroBex.BraroBex.CommentsManager;
-	using BraroBex.BraroBex.ModelElements;
-	using BraroBex.BraroBex.Relationships;
-	using BraroBex.BraroBex.Diagrams.TextSetters;
+	using global::BraroBex.BraroBex;
+	using global::BraroBex.BraroBex.ModelElements;
+	using global::BraroBex.BraroBex.Relationships;
+	using global::BraroBex.BraroBex.Diagrams.TextSetters;
 	
 	/// <summary>
 	/// Base class for all Location objects which represents any objects that

@@ -2,9 +2,8 @@ namespace BraroBex.BraroBex.Diagrams
 {
 	using System;
 	using System.Drawing;
-	using BraroBex.BraroBex.ModelElements;
-	using BraroBex.BraroBex.Diagrams;
-	using BraroBex.BraroBex.Actions;
+	using global::BraroBex.BraroBex.ModelElements;
+	using global::BraroBex.BraroBex.Diagrams;
 
 	/// <summary>
 	/// Description	: Terminate State For State Chart

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using BraroBex.BraroBex.Diagrams;
 using BraroBex.BraroBex.Commands;
-using BraroBex.BraroBex.LinkTexts;
 using BraroBex.BraroBex.Editors;
 
 namespace BraroBex.BraroBex.Tools.ToolSelectStates

@@ -5,9 +5,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using BraroBex.BraroBex.Editors;
-using BraroBex.BraroBex.Elements;
-using BraroBex.BraroBex.Layoutter;
-using BraroBex.BraroBex.Models;
 using BraroBex.BraroBex.Tools;
 
 namespace BraroBex.UI.ToolStrips

@@ -32,7 +32,7 @@ namespace BraroBex.BraroBex.Component
             return new StandardValuesCollection(validValues);
         }
 
-        public override bool CanConvertFrom(ITypeDescriptorContext context,Type sourceType)
+        public override bool CanConvertFrom(ITypeDescriptorContext context,System.Type sourceType)
         {
                 if (sourceType == typeof(string)) return true;
 
@@ -51,7 +51,7 @@ namespace BraroBex.BraroBex.Component
             return base.ConvertFrom(context, culture, value);
         }
 
-        public override Object ConvertTo(ITypeDescriptorContext  context, CultureInfo culture,Object value, Type destinationType)
+        public override Object ConvertTo(ITypeDescriptorContext  context, CultureInfo culture,Object value, System.Type destinationType)
         {
             if (destinationType == typeof(string))
             {

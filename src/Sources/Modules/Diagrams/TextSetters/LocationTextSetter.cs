@@ -1,5 +1,4 @@
 using System.Drawing;
-using BraroBex.BraroBex.Undo;
 
 namespace BraroBex.BraroBex.Diagrams.TextSetters
 {

@@ -1,8 +1,6 @@
 using System;
-using BraroBex.Common;
 using BraroBex.BraroBex.Diagrams;
 using BraroBex.UI;
-using BraroBex.DataManagement.Scripts;
 using BraroBex.BraroBex.Component;
 using BraroBex.Extenral.DrawingLibrary;
 

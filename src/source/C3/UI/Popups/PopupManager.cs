@@ -2,7 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using BraroBex.BraroBex.Diagrams;
-using BraroBex.BraroBex.Location;
 
 namespace BraroBex.UI.Popups {
 	/// <summary>

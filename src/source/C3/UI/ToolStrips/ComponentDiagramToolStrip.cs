@@ -4,11 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using BraroBex.BraroBex.Commands;
 using BraroBex.BraroBex.Editors;
-using BraroBex.BraroBex.Location;
-using BraroBex.BraroBex.Sequences;
 using BraroBex.BraroBex.Tools;
-using BraroBex.BraroBex.UIFamework;
-using BraroBex.BraroBex.UtilsLib;
 
 namespace BraroBex.UI.ToolStrips {
 	/// <summary>

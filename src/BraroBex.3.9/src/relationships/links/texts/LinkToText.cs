@@ -1,5 +1,4 @@
 using System.Drawing;
-using BraroBex.BraroBex.Interfaces;
 using BraroBex.BraroBex.ModelElements;
 using BraroBex.BraroBex.Diagrams.TextSetters;
 

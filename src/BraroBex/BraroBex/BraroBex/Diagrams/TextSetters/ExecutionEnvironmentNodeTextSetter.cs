@@ -2,9 +2,9 @@ namespace BraroBex.BraroBex.Diagrams.TextSetters
 {
 	using System;
 	using System.Drawing;
-	using BraroBex.BraroBex;
-	using BraroBex.BraroBex.Diagrams;
-	using BraroBex.BraroBex.ModelElements;
+	using global::BraroBex.BraroBex;
+	using global::BraroBex.BraroBex.Diagrams;
+	using global::BraroBex.BraroBex.ModelElements;
 	
 	/// <summary>
 	/// Description	: Setter and Getter for Execution Environment Node Text

@@ -1,11 +1,8 @@
 namespace BraroBex.BraroBex.Diagrams.TextSetters
 {
 	using System.Drawing;
-	using BraroBex.BraroBex.Relationships;
-	using BraroBex.BraroBex.Triggers;
-	using BraroBex.BraroBex.Guards;
-	using BraroBex.BraroBex.Effects;
-	using BraroBex.BraroBex;
+	using global::BraroBex.BraroBex.Relationships;
+	using global::BraroBex.BraroBex;
 	
 	/// <summary>
 	/// Description: Override Link Text Setters For Link Only Ability

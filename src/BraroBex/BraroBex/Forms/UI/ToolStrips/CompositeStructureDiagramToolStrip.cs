@@ -91,7 +91,7 @@ namespace BraroBex.UI.ToolStrips {
             // toolStripButtonSelect
             // 
             this.toolStripButtonSelect.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripButtonSelect.Image = global::BraroBex.BraroBex.Resource1.select;
+            this.toolStripButtonSelect.Image = global::BraroBex.Resource1.select;
             this.toolStripButtonSelect.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripButtonSelect.Name = "toolStripButtonSelect";
             this.toolStripButtonSelect.Size = new System.Drawing.Size(23, 22);
@@ -101,7 +101,7 @@ namespace BraroBex.UI.ToolStrips {
             // toolStripButtonHand
             // 
             this.toolStripButtonHand.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripButtonHand.Image = global::BraroBex.BraroBex.Resource1.hand;
+            this.toolStripButtonHand.Image = global::BraroBex.Resource1.hand;
             this.toolStripButtonHand.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripButtonHand.Name = "toolStripButtonHand";
             this.toolStripButtonHand.Size = new System.Drawing.Size(23, 22);
@@ -111,7 +111,7 @@ namespace BraroBex.UI.ToolStrips {
             // toolStripButtonZoomIn
             // 
             this.toolStripButtonZoomIn.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripButtonZoomIn.Image = global::BraroBex.BraroBex.Resource1.zoomIn;
+            this.toolStripButtonZoomIn.Image = global::BraroBex.Resource1.zoomIn;
             this.toolStripButtonZoomIn.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripButtonZoomIn.Name = "toolStripButtonZoomIn";
             this.toolStripButtonZoomIn.Size = new System.Drawing.Size(23, 22);
@@ -121,7 +121,7 @@ namespace BraroBex.UI.ToolStrips {
             // toolStripButtonZoomOut
             // 
             this.toolStripButtonZoomOut.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripButtonZoomOut.Image = global::BraroBex.BraroBex.Resource1.zoomOut;
+            this.toolStripButtonZoomOut.Image = global::BraroBex.Resource1.zoomOut;
             this.toolStripButtonZoomOut.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripButtonZoomOut.Name = "toolStripButtonZoomOut";
             this.toolStripButtonZoomOut.Size = new System.Drawing.Size(23, 22);
@@ -136,7 +136,7 @@ namespace BraroBex.UI.ToolStrips {
             // toolStripButtonStructuredClass
             // 
             this.toolStripButtonStructuredClass.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripButtonStructuredClass.Image = global::BraroBex.BraroBex.Resource1.structureClass;
+            this.toolStripButtonStructuredClass.Image = global::BraroBex.Resource1.structureClass;
             this.toolStripButtonStructuredClass.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripButtonStructuredClass.Name = "toolStripButtonStructuredClass";
             this.toolStripButtonStructuredClass.Size = new System.Drawing.Size(23, 22);
@@ -146,7 +146,7 @@ namespace BraroBex.UI.ToolStrips {
             // toolStripButtonPart
             // 
             this.toolStripButtonPart.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripButtonPart.Image = global::BraroBex.BraroBex.Resource1._object;
+            this.toolStripButtonPart.Image = global::BraroBex.Resource1._object;
             this.toolStripButtonPart.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripButtonPart.Name = "toolStripButtonPart";
             this.toolStripButtonPart.Size = new System.Drawing.Size(23, 22);
@@ -156,7 +156,7 @@ namespace BraroBex.UI.ToolStrips {
             // toolStripButtonConnector
             // 
             this.toolStripButtonConnector.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripButtonConnector.Image = global::BraroBex.BraroBex.Resource1.association;
+            this.toolStripButtonConnector.Image = global::BraroBex.Resource1.association;
             this.toolStripButtonConnector.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripButtonConnector.Name = "toolStripButtonConnector";
             this.toolStripButtonConnector.Size = new System.Drawing.Size(23, 22);
@@ -171,7 +171,7 @@ namespace BraroBex.UI.ToolStrips {
             // toolStripButtonNote
             // 
             this.toolStripButtonNote.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripButtonNote.Image = global::BraroBex.BraroBex.Resource1.note;
+            this.toolStripButtonNote.Image = global::BraroBex.Resource1.note;
             this.toolStripButtonNote.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripButtonNote.Name = "toolStripButtonNote";
             this.toolStripButtonNote.Size = new System.Drawing.Size(23, 22);
@@ -181,7 +181,7 @@ namespace BraroBex.UI.ToolStrips {
             // toolStripButtonNoteAnchor
             // 
             this.toolStripButtonNoteAnchor.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripButtonNoteAnchor.Image = global::BraroBex.BraroBex.Resource1.noteAnchor;
+            this.toolStripButtonNoteAnchor.Image = global::BraroBex.Resource1.noteAnchor;
             this.toolStripButtonNoteAnchor.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripButtonNoteAnchor.Name = "toolStripButtonNoteAnchor";
             this.toolStripButtonNoteAnchor.Size = new System.Drawing.Size(23, 22);
@@ -196,7 +196,7 @@ namespace BraroBex.UI.ToolStrips {
             // toolStripButtonAutoResizeFrame
             // 
             this.toolStripButtonAutoResizeFrame.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripButtonAutoResizeFrame.Image = global::BraroBex.BraroBex.Resource1.autoResizeFrame;
+            this.toolStripButtonAutoResizeFrame.Image = global::BraroBex.Resource1.autoResizeFrame;
             this.toolStripButtonAutoResizeFrame.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripButtonAutoResizeFrame.Name = "toolStripButtonAutoResizeFrame";
             this.toolStripButtonAutoResizeFrame.Size = new System.Drawing.Size(23, 22);
@@ -206,7 +206,7 @@ namespace BraroBex.UI.ToolStrips {
             // toolStripButtonFreeStyleText
             // 
             this.toolStripButtonFreeStyleText.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripButtonFreeStyleText.Image = global::BraroBex.BraroBex.Resource1.freeStyleText;
+            this.toolStripButtonFreeStyleText.Image = global::BraroBex.Resource1.freeStyleText;
             this.toolStripButtonFreeStyleText.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripButtonFreeStyleText.Name = "toolStripButtonFreeStyleText";
             this.toolStripButtonFreeStyleText.Size = new System.Drawing.Size(23, 22);
@@ -216,7 +216,7 @@ namespace BraroBex.UI.ToolStrips {
             // toolStripButtonFreeStyleLine
             // 
             this.toolStripButtonFreeStyleLine.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripButtonFreeStyleLine.Image = global::BraroBex.BraroBex.Resource1.freeStyleLine;
+            this.toolStripButtonFreeStyleLine.Image = global::BraroBex.Resource1.freeStyleLine;
             this.toolStripButtonFreeStyleLine.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripButtonFreeStyleLine.Name = "toolStripButtonFreeStyleLine";
             this.toolStripButtonFreeStyleLine.Size = new System.Drawing.Size(23, 22);

@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using BraroBex.Common;
 
 namespace BraroBex.BraroBex.Diagrams.TextSetters
 {

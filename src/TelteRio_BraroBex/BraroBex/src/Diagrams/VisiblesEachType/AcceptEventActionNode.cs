@@ -1,11 +1,7 @@
 using System;
 using System.Drawing;
-using BraroBex.DataManagement.Scripts;
-using BraroBex.UI.ChangeTypes;
-using BraroBex.Common;
 using BraroBex.BraroBex.ModelElements;
 using BraroBex.BraroBex.Diagrams;
-using BraroBex.Common.Position;
 
 namespace BraroBex.UI.Visibles
 {

@@ -1,13 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using BraroBex.DataManagement.Scripts;
-using BraroBex.UI.ChangeTypes;
-using BraroBex.Common;
 using BraroBex.BraroBex.ModelElements;
 using BraroBex.BraroBex.Diagrams;
-using BraroBex.Language;
-using BraroBex.Common.Position;
 
 namespace BraroBex.UI.Visibles
 {

@@ -1,11 +1,6 @@
 using System.Drawing;
-using BraroBex.DataManagement.Scripts;
-using BraroBex.UI.ChangeTypes;
-using BraroBex.Common;
 using BraroBex.BraroBex.ModelElements;
 using BraroBex.BraroBex.Diagrams;
-using BraroBex.Language;
-using BraroBex.Common.Position;
 using BraroBex.Extenral.DrawingLibrary;
 
 namespace BraroBex.UI.Visibles

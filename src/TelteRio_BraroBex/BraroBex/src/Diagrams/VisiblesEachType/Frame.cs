@@ -1,11 +1,6 @@
 using System.Drawing;
-using BraroBex.Language;
-using BraroBex.DataManagement.Scripts;
-using BraroBex.UI.ChangeTypes;
-using BraroBex.Common;
 using BraroBex.BraroBex.ModelElements;
 using BraroBex.BraroBex.Diagrams;
-using BraroBex.Common.Position;
 
 namespace BraroBex.UI.Visibles
 {

@@ -1,12 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
-using BraroBex.Language;
-using BraroBex.DataManagement.Scripts;
-using BraroBex.UI.ChangeTypes;
-using BraroBex.Common;
 using BraroBex.BraroBex.ModelElements;
 using BraroBex.BraroBex.Diagrams;
-using BraroBex.Common.Position;
 using System.Windows.Forms;
 
 namespace BraroBex.UI.Visibles

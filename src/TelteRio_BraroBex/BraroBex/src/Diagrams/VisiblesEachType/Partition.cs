@@ -1,9 +1,5 @@
 using System.Drawing;
-using BraroBex.Language;
-using BraroBex.DataManagement.Scripts;
 using BraroBex.BraroBex.Diagrams;
-using BraroBex.Common.Position;
-using BraroBex.Common;
 
 namespace BraroBex.UI.Visibles
 {
