@@ -242,7 +242,7 @@ namespace BraroBex
 				originalFileName = diagram.GetName()+"_"+i.ToString().PadLeft(4, '0') + GetSuffix(imageFormat);
 				fileName = ReplaceInvalidFilenameCharacter(originalFileName);
 				
-				filePath = folderName + "\\" + fileName;
+				filePath = System.IO.Path.Combine(folderName, fileName);
 
 				if(System.IO.Directory.Exists(filePath))
 				{	

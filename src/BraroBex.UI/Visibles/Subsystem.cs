@@ -31,11 +31,11 @@ namespace BraroBex.UI.Visibles {
 
         private void DrawIcon(Graphics g, int x, int y, int width, int height)
         {
-            g.DrawRectangle(this.pen, x + 5, y, width - 5, height);
-            g.FillRectangle(this.backgroundBrush, x, y + 3, 10, 5);
-            g.FillRectangle(this.backgroundBrush, x, y + height - 8, 10, 5);
-            g.DrawRectangle(this.pen, x, y + 3, 10, 5);
-            g.DrawRectangle(this.pen, x, y + height - 8, 10, 5);
+            g.DrawRectangle(pen, x + 5, y, width - 5, height);
+            g.FillRectangle(backgroundBrush, x, y + 3, 10, 5);
+            g.FillRectangle(backgroundBrush, x, y + height - 8, 10, 5);
+            g.DrawRectangle(pen, x, y + 3, 10, 5);
+            g.DrawRectangle(pen, x, y + height - 8, 10, 5);
         }
 
         private void DrawRectangle(Graphics g)

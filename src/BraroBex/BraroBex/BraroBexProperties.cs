@@ -253,7 +253,7 @@ namespace BraroBex.BraroBex
             {
               
                 SetDefault();
-                throw Exceptions.Exceptions.GetInstance().GetException(BraroBex.Exceptions.Exceptions.Type.InvalidFileForBraroBexPreference);
+                throw Exceptions.GetInstance().GetException(Exceptions.Type.InvalidFileForBraroBexPreference);
                
             }
             finally

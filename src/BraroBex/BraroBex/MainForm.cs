@@ -2701,6 +2701,7 @@ namespace BraroBex
             UpdateFileStatus();
             UpdateZoomStatus();
             UpdateTitle();
+            UpdateStatusBar();
         }
 
         private void timer1_Tick(object sender, EventArgs e)

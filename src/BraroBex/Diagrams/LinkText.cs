@@ -8,6 +8,11 @@ namespace BraroBex.BraroBex.Diagrams {
             None, Editing, Selected, Dragging
         }
 
+        // Index of a link's texts, as Link.GetEditingText takes it (0 from, 1 middle, 2 to).
+        public static class POSITION {
+            public const int FROM = 0;
+        }
+
         private static System.Drawing.Size minimumSize = Util.GetTextSize(" ");
 
         private System.Drawing.Point dragPoint;

@@ -8,6 +8,8 @@ namespace BraroBex.BraroBex.ModelElements
         UseCase,
         Package,
         Class,
+        Interface,
+        Note,
         
     }
 }

@@ -432,7 +432,8 @@ namespace BraroBex.UI
             e = GetTraslatedMouseEventArgs(e);
             editor.OnMouseMove(e);
             this.Cursor = editor.GetCursor();
-            DestroyIcon(this.Cursor.Handle);
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT) // user32.dll exists only on Windows (Mono throws here)
+                DestroyIcon(this.Cursor.Handle);
         }
 
         private void panel1_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)

@@ -185,7 +185,7 @@ namespace BraroBex.UI
             {
                 if (!(editor is TimingDiagramEditor))
                 {
-                    throw ExceptionManager.GetInstance().GetException(global::BraroBex.BraroBex.Exceptions.Type.Unknown);
+                    throw global::BraroBex.BraroBex.Exceptions.GetInstance().GetException(global::BraroBex.BraroBex.Exceptions.Type.Unknown);
                 }
                 userControl = timingDiagramToolStrip;
             }

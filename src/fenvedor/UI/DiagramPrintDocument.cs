@@ -187,7 +187,7 @@ namespace BraroBex.UI {
             }
             int noOfCharactersInTextForSize;
             int noOfLinesForSize;
-            SizeF size = Util.GetTextSizeWithWidth(footerText, rect.Size, FontStyle.Regular, font, false, out noOfCharactersInTextForSize, out noOfLinesForSize);
+            Size size = Util.GetTextSizeWithWidth(footerText, rect.Size, FontStyle.Regular, font, false, out noOfCharactersInTextForSize, out noOfLinesForSize);
             Rectangle position = Util.GetAlignedPosition(rect, size, Util.VerticalAlignment.Top, Util.HorizontalAlignment.Right);
             
             e.Graphics.DrawString(footerText, font, Brushes.Black, position, Util.GetDrawStringFormat());

@@ -24,9 +24,16 @@ namespace BraroBex
         internal static Bitmap _object { get { return Blank(); } }
         internal static Bitmap acceptTimeEvent { get { return Blank(); } }
         internal static Bitmap activityDiagram { get { return Blank(); } }
+        internal static Bitmap actor { get { return Blank(); } }
         internal static Bitmap alignLifeline { get { return Blank(); } }
         internal static Bitmap artifact { get { return Blank(); } }
         internal static Bitmap association { get { return Blank(); } }
+        internal static Bitmap aggregation { get { return Blank(); } }
+        internal static Bitmap communicationLifeline { get { return Blank(); } }
+        internal static Bitmap communicationMessage { get { return Blank(); } }
+        internal static Bitmap composition { get { return Blank(); } }
+        internal static Bitmap locationLink { get { return Blank(); } }
+        internal static Bitmap realization { get { return Blank(); } }
         internal static Bitmap asynchronousMessage { get { return Blank(); } }
         internal static Bitmap autoResizeFrame { get { return Blank(); } }
         internal static Bitmap choicePseudoState { get { return Blank(); } }

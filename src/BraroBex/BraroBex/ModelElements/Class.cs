@@ -9,7 +9,7 @@ namespace BraroBex.BraroBex.ModelElements
         {
             this.SetNameNoCheck(name);
             this.SetModelElementTypeString("Class");
-            this.SetModelElementType(ModelElement.Type.Class);
+            this.SetModelElementType(Type.Class);
         }
     }
 }

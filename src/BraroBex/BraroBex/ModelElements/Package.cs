@@ -23,7 +23,7 @@ namespace BraroBex.BraroBex.ModelElements
         public Package(uint id, Package package, string name)
             : base(id, package)
         {
-            SetModelElementType(ModelElement.Type.Package);
+            SetModelElementType(Type.Package);
 
             this.modelElementIDs = new List<uint>();
             this.diagramIDs = new List<uint>();

@@ -5,8 +5,8 @@ namespace BraroBex.BraroBex.Diagrams.TextSetters
 {
     class StateTextSeter : LocationTextSetter
     {
-        public StateTextSeter(LocationNote locationNote)
-            : base(locationNote)
+        public StateTextSeter(LocationTimingState locationTimingState)
+            : base(locationTimingState)
         {
         }
         public override void AdjustLocationSize(String originalText, String newText)
@@ -45,12 +45,12 @@ namespace BraroBex.BraroBex.Diagrams.TextSetters
         public override void SetText(String text)
         {
             this.AdjustLocationSize(GetText(), text);
-            LocationNote note = (LocationNote)location;
+            LocationTimingState note = (LocationTimingState)location;
             note.SetText(text);
         }
         public override String GetText()
         {
-            LocationNote note = (LocationNote)location;
+            LocationTimingState note = (LocationTimingState)location;
             return note.GetText();
         }
         

@@ -208,7 +208,7 @@ namespace BraroBex.BraroBex.Diagrams.TextSetters
             }
             else if (location is LocationTimingState)
             {
-                textSetter = new TimingStateTextSetter((LocationTimingState)location);
+                textSetter = new StateTextSeter((LocationTimingState)location);
             }
             else if (location is LocationDurationConstraint)
             {

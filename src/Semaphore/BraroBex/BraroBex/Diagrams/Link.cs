@@ -14,6 +14,7 @@ namespace BraroBex.BraroBex.Diagrams
         public enum State
         {
             None,
+            Normal = None,
             Editing,
             Selected,
             Dragging

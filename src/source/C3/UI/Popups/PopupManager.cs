@@ -54,7 +54,7 @@ namespace BraroBex.UI.Popups {
 						
 
 		public void ShowPopup(Location location) {
-			UIFamework.DiagramPanel environment = (UIFamework.DiagramPanel) this.diagramControl.Controls[0];
+			DiagramPanel environment = (DiagramPanel) this.diagramControl.Controls[0];
 			
 			//	Get the control which has factory
 			UserControl popupControl = PopupFactory.GetFactory().Factory(location, this.serviceProvider);

@@ -1,0 +1,52 @@
+using System;
+using BraroBex.BraroBex.Diagrams;
+using BraroBex.BraroBex.Editors;
+using BraroBex.BraroBex.Relationships;
+
+namespace BraroBex.BraroBex.Tools
+{
+    class ToolInclude : ToolRelationship
+    {
+        public ToolInclude(Editor editor) : base(editor)
+        {
+            type = Type.Include;
+        }
+
+        //An include relationship goes from a use case to a use case.
+        protected override bool IsValidStartLocation(Location location)
+        {
+            if (!(location is LocationUseCase))
+                return false;
+
+            return base.IsValidStartLocation(location);
+        }
+
+        protected override bool IsValidEndLocation(Location location)
+        {
+            if (!(location is LocationUseCase))
+                return false;
+
+            return base.IsValidEndLocation(location);
+        }
+
+        protected override void AddLinkTexts(Link link)
+        {
+            link.SetLinkText(Relationship.GetRelationshipText(Relationship.Type.Include));
+        }
+
+        protected override void AddStartLocation(Location location)
+        {
+            relationship = RelationshipFactory.GetFactory().Factory(
+                Relationship.Type.Include);
+
+            link = new Link(diagram, location, relationship);
+            AddLinkTexts(link);
+            diagram.AddNewLink(link);
+        }
+
+        protected override void AddEndLocation(Location location)
+        {
+            link.SetEndLocation(location);
+        }
+    }
+}

@@ -1,0 +1,39 @@
+using BraroBex.BraroBex.Editors;
+using BraroBex.BraroBex.Diagrams;
+using BraroBex.BraroBex.Relationships;
+
+namespace BraroBex.BraroBex.Tools
+{
+    class ToolNavigableToNavigableLink : ToolRelationship
+    {
+        public ToolNavigableToNavigableLink(Editor editor) : base(editor)
+        {
+            type = Type.NavigableToNavigableLink;
+        }
+
+        protected override bool IsValidStartLocation(Location location)
+        {
+            if (!(location is LocationObject)) return false;
+            return base.IsValidStartLocation(location);
+        }
+
+        protected override bool IsValidEndLocation(Location location)
+        {
+            if (!(location is LocationObject)) return false;
+            return base.IsValidEndLocation(location);
+        }
+
+        protected override void AddStartLocation(Location location)
+        {
+            relationship = RelationshipFactory.GetFactory().Factory(Relationship.Type.NavigableToNavigableLink);
+            link = new Link(diagram, location, relationship);
+            AddLinkTexts(link);
+            diagram.AddNewLink(link);
+        }
+
+        protected override void AddEndLocation(Location location)
+        {
+            link.SetEndLocation(location);
+        }
+    }
+}

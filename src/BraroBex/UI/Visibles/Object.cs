@@ -1,0 +1,23 @@
+using System.Drawing;
+
+namespace BraroBex.UI.Visibles
+{
+    class Object : TwoDimensions
+    {
+        public Object(Rectangle rectangle, Mode mode) : base(rectangle)
+        {
+            this.mode = mode;
+        }
+
+        private void DrawRectangle(Graphics g)
+        {
+            g.FillRectangle(backgroundBrush, new Rectangle(x, y, width, height));
+            g.DrawRectangle(pen, new Rectangle(x, y, width, height));
+        }
+
+        public override void DrawLocationImage(Graphics g)
+        {
+            DrawRectangle(g);
+        }
+    }
+}

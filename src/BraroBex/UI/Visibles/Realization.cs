@@ -1,0 +1,55 @@
+using System.Collections.Generic;
+using System.Drawing;
+using BraroBex.BraroBex;
+
+namespace BraroBex.UI.Visibles
+{
+    // A dashed Generalization: dashed line ending in a hollow triangle.
+    class Realization : OneDimension
+    {
+        private Point arrowIntersectionPoint;
+
+        public Realization(List<VisiblePoint> visiblePoints, Mode mode)
+            : base(visiblePoints, mode)
+        {
+            this.arrowIntersectionPoint = new Point();
+        }
+
+        public override void DrawLines(Graphics g, Pen pen)
+        {
+            if (visiblePoints.Count < 2)
+                return;
+
+            int last = visiblePoints.Count;
+            DrawArrowHead(g, pen, visiblePoints[last - 2].GetPoint(), visiblePoints[last - 1].GetPoint());
+
+            int i = 0;
+            for (i = 0; i < visiblePoints.Count - 2; i++)
+            {
+                DrawLine(g, dashPen, visiblePoints[i].GetPoint(), visiblePoints[i + 1].GetPoint());
+            }
+
+            DrawLine(g, dashPen, visiblePoints[i].GetPoint(), arrowIntersectionPoint);
+        }
+
+        private void DrawArrowHead(Graphics g, Pen pen, Point startPoint, Point endPoint)
+        {
+            double D = 20;
+            double angle = System.Math.Atan2(startPoint.Y - endPoint.Y, startPoint.X - endPoint.X);
+            double cos = System.Math.Cos(angle);
+            double sin = System.Math.Sin(angle);
+
+            if ((startPoint.IsEmpty) || (endPoint.IsEmpty))
+                return;
+
+            Point point5 = new Point(endPoint.X + (int)((D * cos) - (D / 2.0 * sin)), endPoint.Y + (int)((D * sin) + (D / 2.0 * cos)));
+            Point point6 = new Point(endPoint.X + (int)((D * cos) + (D / 2.0 * sin)), endPoint.Y - (int)((D / 2.0 * cos) - (D * sin)));
+
+            g.FillPolygon(backgroundBrush, new Point[] { point5, point6, endPoint });
+            g.DrawLine(pen, point5, point6);
+            g.DrawLine(pen, endPoint, point6);
+            g.DrawLine(pen, endPoint, point5);
+            arrowIntersectionPoint = Util.GetMidPoint(point5, point6);
+        }
+    }
+}

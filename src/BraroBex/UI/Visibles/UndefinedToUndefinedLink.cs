@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+using System.Drawing;
+
+namespace BraroBex.UI.Visibles
+{
+    internal class UndefinedToUndefinedLink : OneDimension
+    {
+        public UndefinedToUndefinedLink(List<VisiblePoint> visiblePoints, Mode mode) : base(visiblePoints, mode)
+        {
+        }
+
+        public override void DrawLines(Graphics g, Pen pen)
+        {
+            for (int i = 0; i < visiblePoints.Count - 1; i++)
+            {
+                DrawLine(g, pen, visiblePoints[i].GetPoint(), visiblePoints[i + 1].GetPoint());
+            }
+        }
+    }
+}

@@ -1,0 +1,124 @@
+// Stand-in for the outside control GdiPlusTextBox.GdiPlusTextBox (the in-place text editor), which is not in the tree:
+// a small working replacement written from its callers (DiagramPanel). Typing raises ChangeHandler; Enter (unless
+// Enter is allowed) or leaving/hiding the box raises FinishHandler once per edit; Escape raises UndoHandler.
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace GdiPlusTextBox
+{
+    public class GdiPlusTextBox : TextBox
+    {
+        public delegate void FinishHandler(string text, List<bool> hasUnderlines);
+        public delegate void ChangeHandler(string text);
+        public delegate void UndoHandler();
+
+        private event FinishHandler Finish;
+        private event ChangeHandler Change;
+        private event UndoHandler Undo;
+
+        private List<bool> underlines = new List<bool>();
+        private bool allowEnterKey;
+        private bool isEditing;
+        private bool isSettingText;
+
+        public GdiPlusTextBox()
+        {
+            Multiline = true;
+            BorderStyle = BorderStyle.None;
+        }
+
+        public void AddFinishHandler(FinishHandler handler) { Finish += handler; }
+        public void RemoveFinishHandler(FinishHandler handler) { Finish -= handler; }
+        public void AddChangeHandler(ChangeHandler handler) { Change += handler; }
+        public void RemoveChangeHandler(ChangeHandler handler) { Change -= handler; }
+        public void AddUndoHandler(UndoHandler handler) { Undo += handler; }
+
+        public void SetAllowEnterKey(bool allowEnterKey)
+        {
+            this.allowEnterKey = allowEnterKey;
+            AcceptsReturn = allowEnterKey;
+        }
+
+        public void SetText(string text, List<bool> underlines)
+        {
+            this.underlines = underlines ?? new List<bool>();
+            isEditing = true;
+            if (Text != text)
+            {
+                isSettingText = true;
+                Text = text;
+                SelectionStart = Text.Length;
+                isSettingText = false;
+            }
+        }
+
+        protected override bool IsInputKey(Keys keyData)
+        {
+            return keyData == Keys.Enter || keyData == Keys.Escape || base.IsInputKey(keyData);
+        }
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Enter && !allowEnterKey)
+            {
+                e.SuppressKeyPress = true;
+                FinishEditing();
+                return;
+            }
+            if (e.KeyCode == Keys.Escape)
+            {
+                e.SuppressKeyPress = true;
+                if (Undo != null)
+                    Undo();
+                return;
+            }
+            base.OnKeyDown(e);
+        }
+
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            if (e.KeyChar == '\r' && !allowEnterKey)
+            {
+                e.Handled = true;
+                return;
+            }
+            base.OnKeyPress(e);
+        }
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            base.OnTextChanged(e);
+            if (!isSettingText && isEditing && Change != null)
+                Change(Text);
+        }
+
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            if (Visible)
+                isEditing = true;
+            else
+                FinishEditing();
+        }
+
+        protected override void OnLeave(EventArgs e)
+        {
+            base.OnLeave(e);
+            FinishEditing();
+        }
+
+        private void FinishEditing()
+        {
+            if (!isEditing)
+                return;
+            isEditing = false;
+            List<bool> hasUnderlines = new List<bool>();
+            int lines = Text.Split('\n').Length - 1;
+            for (int i = 0; i < lines; i++)
+                hasUnderlines.Add(i < underlines.Count && underlines[i]);
+            if (Finish != null)
+                Finish(Text, hasUnderlines);
+        }
+    }
+}

@@ -1,0 +1,195 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+using BraroBex.BraroBex;
+using BraroBex.UI.Forms;
+using Xunit;
+
+namespace BraroBex.Tests
+{
+    // The main window as the program starts it: its managers, the tree, the diagram kinds, the zoom box, the key check.
+    public class MainFormTests
+    {
+        private static object Get(MainForm form, string field)
+        {
+            return typeof(MainForm).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        private static void Call(MainForm form, string method, params object[] args)
+        {
+            typeof(MainForm).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+        }
+
+        private static MainForm Start()
+        {
+            MainForm form = new MainForm();
+            Call(form, "MainForm_Load", form, EventArgs.Empty);
+            return form;
+        }
+
+        // Only one main window lives in the program: a test's window unhooks its event manager from the
+        // command and file singletons so that later tests' undo or open do not reach a disposed window.
+        private static void Stop(MainForm form)
+        {
+            object eventManager = Get(form, "eventManager");
+            foreach (object singleton in new object[] { global::BraroBex.BraroBex.Commands.CommandManager.GetIntance(), FileManager.GetIntance() })
+            {
+                foreach (FieldInfo field in singleton.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance))
+                {
+                    Delegate handlers = field.GetValue(singleton) as Delegate;
+                    if (handlers == null) continue;
+                    foreach (Delegate handler in handlers.GetInvocationList())
+                    {
+                        if (handler.Target == eventManager) handlers = Delegate.Remove(handlers, handler);
+                    }
+                    field.SetValue(singleton, handlers);
+                }
+            }
+            form.Dispose();
+        }
+
+        private static Control.ControlCollection DiagramArea(MainForm form)
+        {
+            return ((SplitContainer)Get(form, "verticalSplitContainer")).Panel2.Controls;
+        }
+
+        [Fact]
+        public void StartShowsRootPackageEditionTitleAndStatus()
+        {
+            MainForm form = Start();
+            try
+            {
+                TreeView tree = (TreeView)Get(form, "mainTreeView");
+                Assert.Single(tree.Nodes);
+                Assert.Equal("topLevel(Package)", tree.Nodes[0].Text);
+                Assert.Equal("BraroBex Community (Non Commercial Use)", form.Text);
+
+                Call(form, "timer1_Tick", form, EventArgs.Empty);
+                Assert.StartsWith("Memory used", ((ToolStripStatusLabel)Get(form, "toolStripStatusLabel1")).Text);
+            }
+            finally
+            {
+                Stop(form);
+            }
+        }
+
+        [Fact]
+        public void AddPackageActorAndClassFromTheTreeMenu()
+        {
+            MainForm form = Start();
+            try
+            {
+                TreeView tree = (TreeView)Get(form, "mainTreeView");
+                typeof(MainForm).GetField("selectedNode", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, tree.Nodes[0]);
+
+                Call(form, "packageToolStripMenuItem_Click", form, EventArgs.Empty);
+                Call(form, "actorToolStripMenuItem_Click", form, EventArgs.Empty);
+                Call(form, "classToolStripMenuItem_Click", form, EventArgs.Empty);
+
+                TreeNode root = tree.Nodes[0];
+                Assert.Equal(3, root.Nodes.Count);
+                Assert.EndsWith("(Package)", root.Nodes[0].Text);
+                Assert.EndsWith("(Actor)", root.Nodes[1].Text);
+                Assert.EndsWith("(Class)", root.Nodes[2].Text);
+                // The new class is selected and its property form is shown.
+                Control.ControlCollection propertyArea = ((SplitContainer)Get(form, "horizontalSplitContainer")).Panel2.Controls;
+                Assert.IsType<FormPropertyClass>(propertyArea[0]);
+            }
+            finally
+            {
+                Stop(form);
+            }
+        }
+
+        [Theory]
+        [InlineData("classDiagramToolStripMenuItem_Click", "Class")]
+        [InlineData("componentDiagramToolStripMenuItem1_Click", "Component")]
+        [InlineData("compositeStructureDiagramToolStripMenuItem_Click", "CompositeStructure")]
+        [InlineData("deploymentDiagramToolStripMenuItem1_Click", "Deployment")]
+        [InlineData("objectDiagramToolStripMenuItem1_Click", "Object")]
+        [InlineData("packageDiagramToolStripMenuItem1_Click", "Package")]
+        [InlineData("activityDiagramToolStripMenuItem1_Click", "Activity")]
+        [InlineData("useCaseDiagramToolStripMenuItem1_Click", "UseCase")]
+        [InlineData("stateMachineDiagramToolStripMenuItem1_Click", "StateMachine")]
+        [InlineData("sequenceDiagramToolStripMenuItem1_Click", "Sequence")]
+        [InlineData("communicationDiagramToolStripMenuItem1_Click", "Communication")]
+        [InlineData("interactionOverviewDiagramToolStripMenuItem1_Click", "InteractionOverview")]
+        [InlineData("timingDiagramToolStripMenuItem1_Click", "Timing")]
+        public void AddDiagramOpensItsEditorAndToolStrip(string menuHandler, string kind)
+        {
+            MainForm form = Start();
+            try
+            {
+                Call(form, menuHandler, form, EventArgs.Empty);
+
+                EventManager eventManager = (EventManager)Get(form, "eventManager");
+                Assert.Equal(kind + "DiagramEditor", eventManager.GetEditor().GetType().Name);
+                Assert.Equal(kind + "DiagramToolStrip", DiagramArea(form)[1].GetType().Name);
+                Assert.IsType<FormPropertyDiagram>(((SplitContainer)Get(form, "horizontalSplitContainer")).Panel2.Controls[0]);
+            }
+            finally
+            {
+                Stop(form);
+            }
+        }
+
+        [Fact]
+        public void ZoomBoxZoomsOnAGoodRatioAndRestoresTheLastOneOnBadText()
+        {
+            MainForm form = Start();
+            try
+            {
+                Call(form, "classDiagramToolStripMenuItem_Click", form, EventArgs.Empty);
+                ToolStripComboBox zoomBox = (ToolStripComboBox)Get(form, "toolStripComboBoxZoomRatio");
+                KeyEventArgs enter = new KeyEventArgs(Keys.Return);
+
+                zoomBox.Text = "150";
+                Call(form, "toolStripComboBoxZoomRatio_KeyUp", zoomBox, enter);
+                Assert.Equal("150%", zoomBox.Text);
+                Assert.Equal(1.5f, BraroBexProperties.GetInstance().GetZoomRatio(), 3);
+
+                zoomBox.Text = "big";
+                Call(form, "toolStripComboBoxZoomRatio_KeyUp", zoomBox, enter);
+                Assert.Equal("150%", zoomBox.Text);
+
+                zoomBox.Text = "5000%";
+                Call(form, "toolStripComboBoxZoomRatio_KeyUp", zoomBox, enter);
+                Assert.Equal((int)(BraroBexProperties.MAX_ZOOM_RATIO * 100) + "%", zoomBox.Text);
+                BraroBexProperties.GetInstance().SetZoomRatio(1.0f);
+            }
+            finally
+            {
+                Stop(form);
+            }
+        }
+
+        [Fact]
+        public void AWrongRegisterKeyIsRefusedAndTheTitleStaysCommunity()
+        {
+            MainForm form = Start();
+            try
+            {
+                BraroBexProperties properties = BraroBexProperties.GetInstance();
+                try
+                {
+                    // What the Register dialog stores before it checks the key.
+                    properties.SetUsername("someone");
+                    properties.SetKey("00-11-22-33");
+                    Assert.False(properties.HasValidKey());
+
+                    Call(form, "timer1_Tick", form, EventArgs.Empty);
+                    Assert.Equal("BraroBex Community (Non Commercial Use)", form.Text);
+                }
+                finally
+                {
+                    properties.SetUsername("");
+                    properties.SetKey("");
+                }
+            }
+            finally
+            {
+                Stop(form);
+            }
+        }
+    }
+}

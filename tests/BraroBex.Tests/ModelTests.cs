@@ -1,0 +1,141 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using BraroBex.BraroBex;
+using BraroBex.BraroBex.Commands;
+using BraroBex.BraroBex.ModelElements;
+using Xunit;
+
+// The model lives in process-wide singletons (ModelElementDatabase, DiagramDatabase, CommandManager, FileManager),
+// so the test classes must not run at the same time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace BraroBex.Tests
+{
+    // Issue 2: the model tree (packages, actors, classes), its undo/redo and saving/opening a project.
+    public class ModelTests
+    {
+        private readonly BraroBexApplication application;
+        private readonly ModelManager modelManager;
+        private readonly List<Package> changedPackages = new List<Package>();
+
+        public ModelTests()
+        {
+            application = new BraroBexApplication();
+            application.Clear();
+            CommandManager.GetIntance().ClearHistory();
+            modelManager = new ModelManager(application);
+            modelManager.AddPackageChangeHandler(changedPackages.Add);
+            modelManager.AddModelElementRenameHandler(delegate { });
+            modelManager.AddModelElementRemoveHandler(delegate { });
+        }
+
+        private static Exception Expected(Exceptions.Type type)
+        {
+            return Exceptions.GetInstance().GetException(type);
+        }
+
+        [Fact]
+        public void AddRenameMoveAndRemoveElementsOfTheModelTree()
+        {
+            Assert.Equal("Package0", modelManager.AddPackage("topLevel"));
+            Assert.Equal("Package1", modelManager.AddPackage("topLevel"));
+            Assert.Equal("Actor0", modelManager.AddActor("topLevel"));
+            Assert.Equal("Class0", modelManager.AddClass("topLevel\tPackage0"));
+            Package package0 = (Package)application.GetModelElement("topLevel\tPackage0");
+            Assert.Contains(package0, changedPackages);
+            Assert.Equal(global::BraroBex.BraroBex.ModelElements.Type.Class, application.GetModelElement("topLevel\tPackage0\tClass0").GetModelElementType());
+
+            modelManager.RenameObject("topLevel\tActor0", "Customer");
+            ModelElement customer = application.GetModelElement("topLevel\tCustomer");
+            Assert.IsType<Actor>(customer);
+            Assert.Null(application.GetModelElement("topLevel\tActor0"));
+
+            modelManager.MoveObject("topLevel\tCustomer", "topLevel\tPackage0");
+            Assert.Same(customer, application.GetModelElement("topLevel\tPackage0\tCustomer"));
+            Assert.Same(package0, customer.GetPackage());
+            Assert.DoesNotContain(customer, application.GetRootPackage().GetModelElements());
+
+            uint classID = package0.FindModelElement("Class0").GetID();
+            modelManager.RemoveObject("topLevel\tPackage0\tClass0");
+            Assert.Null(application.GetModelElement("topLevel\tPackage0\tClass0"));
+            Assert.False(ModelElementDatabase.GetInstance().ContainModelElement(classID));
+        }
+
+        [Fact]
+        public void RenamesAndMovesThatBreakTheTreeAreRefused()
+        {
+            modelManager.AddPackage("topLevel");
+            modelManager.AddClass("topLevel");
+            modelManager.AddPackage("topLevel\tPackage0");
+
+            Exception duplicate = Assert.ThrowsAny<Exception>(() => modelManager.RenameObject("topLevel\tClass0", "Package0"));
+            Assert.Same(Expected(Exceptions.Type.DuplicatedNameInSamePackage), duplicate);
+            Exception empty = Assert.ThrowsAny<Exception>(() => modelManager.RenameObject("topLevel\tClass0", ""));
+            Assert.Same(Expected(Exceptions.Type.NullStringIsNotAllowed), empty);
+            Exception root = Assert.ThrowsAny<Exception>(() => modelManager.RenameObject("topLevel", "other"));
+            Assert.Same(Expected(Exceptions.Type.RenameTopLevelRootIsNotAllowed), root);
+            Exception intoChild = Assert.ThrowsAny<Exception>(() => modelManager.MoveObject("topLevel\tPackage0", "topLevel\tPackage0\tPackage0"));
+            Assert.Same(Expected(Exceptions.Type.InvalidTargetPackage), intoChild);
+
+            Assert.NotNull(application.GetModelElement("topLevel\tClass0"));
+            Assert.NotNull(application.GetModelElement("topLevel\tPackage0\tPackage0"));
+        }
+
+        [Fact]
+        public void UndoAndRedoAnAddedClass()
+        {
+            string name = modelManager.ProcessAddClass("topLevel");
+            Assert.NotNull(application.GetModelElement("topLevel\t" + name));
+
+            CommandManager.GetIntance().Undo(application);
+            Assert.Null(application.GetModelElement("topLevel\t" + name));
+            Assert.True(CommandManager.GetIntance().CanRedo());
+
+            CommandManager.GetIntance().Redo(application);
+            Assert.IsType<Class>(application.GetModelElement("topLevel\t" + name));
+            Assert.False(CommandManager.GetIntance().CanRedo());
+        }
+
+        [Fact]
+        public void OperationsAndTheirParametersAreParsedAndRejected()
+        {
+            ModelElement shop = application.GetModelElement("topLevel\t" + modelManager.AddClass("topLevel"));
+
+            shop.ParseClassOperation("+ find(in id : int, out name:string, flag) : bool", 0);
+            Assert.Equal("+ find(in id:int, out name:string, flag):bool", shop.GetClassOperationTextAt(0));
+            Assert.Equal(3, shop.GetClassOperations()[0].GetParameters().Count);
+
+            Exception bad = Assert.ThrowsAny<Exception>(() => shop.ParseClassOperation("find(in out x)", 1));
+            Assert.Same(Expected(Exceptions.Type.InvalidParameterSyntax), bad);
+            Assert.Single(shop.GetClassOperations());
+        }
+
+        [Fact]
+        public void SaveAndOpenRestoresTheModel()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "BraroBexModelTests_" + Guid.NewGuid() + ".bbx");
+            try
+            {
+                modelManager.AddPackage("topLevel");
+                string className = modelManager.AddClass("topLevel\tPackage0");
+                application.GetModelElement("topLevel\tPackage0\t" + className).ParseClassOperation("pay(amount:int)", 0);
+                FileManager.GetIntance().Save(application, path);
+
+                FileManager.GetIntance().New(application);
+                Assert.Null(application.GetModelElement("topLevel\tPackage0"));
+
+                FileManager.GetIntance().Open(application, path);
+                ModelElement opened = application.GetModelElement("topLevel\tPackage0\t" + className);
+                Assert.IsType<Class>(opened);
+                Assert.Equal("pay(amount:int)", opened.GetClassOperationTextAt(0));
+                Assert.False(application.HasDirtyData());
+                Assert.Equal(path, FileManager.GetIntance().GetFleName());
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+    }
+}
