@@ -16,25 +16,21 @@ namespace GDIDB
             get { return graphics; }
         }
 
+        // Keeps the buffer while the size is unchanged. A buffer that is replaced is left to the garbage collector,
+        // not disposed: a resize or invalidation can come while a paint is still drawing on the old one.
         public bool CreateDoubleBuffer(Graphics g, int width, int height)
         {
-            if (graphics != null)
-            {
-                graphics.Dispose();
-                graphics = null;
-            }
-            if (memoryBitmap != null)
-            {
-                memoryBitmap.Dispose();
-                memoryBitmap = null;
-            }
             if (width <= 0 || height <= 0)
             {
                 return false;
             }
+            if (graphics != null && width == this.width && height == this.height)
+            {
+                return true;
+            }
             this.width = width;
             this.height = height;
-            memoryBitmap = new Bitmap(width, height);
+            memoryBitmap = new Bitmap(width, height, g);
             graphics = Graphics.FromImage(memoryBitmap);
             return true;
         }

@@ -1,6 +1,6 @@
 // Stand-in for the outside control GdiPlusTextBox.GdiPlusTextBox (the in-place text editor), which is not in the tree:
 // a small working replacement written from its callers (DiagramPanel). Typing raises ChangeHandler; Enter (unless
-// Enter is allowed) or leaving/hiding the box raises FinishHandler once per edit; Escape raises UndoHandler.
+// Enter is allowed) or leaving/hiding the box raises FinishHandler once per edit; Ctrl+Z raises UndoHandler.
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -55,7 +55,7 @@ namespace GdiPlusTextBox
 
         protected override bool IsInputKey(Keys keyData)
         {
-            return keyData == Keys.Enter || keyData == Keys.Escape || base.IsInputKey(keyData);
+            return keyData == Keys.Enter || base.IsInputKey(keyData);
         }
 
         protected override void OnKeyDown(KeyEventArgs e)
@@ -66,7 +66,7 @@ namespace GdiPlusTextBox
                 FinishEditing();
                 return;
             }
-            if (e.KeyCode == Keys.Escape)
+            if (e.KeyCode == Keys.Z && e.Control && isEditing)
             {
                 e.SuppressKeyPress = true;
                 if (Undo != null)
@@ -99,7 +99,12 @@ namespace GdiPlusTextBox
             if (Visible)
                 isEditing = true;
             else
+            {
                 FinishEditing();
+                // as Windows does, a hidden box gives the focus on (Mono keeps it, so the box would never be shown again)
+                if (Focused && Parent != null)
+                    Parent.SelectNextControl(this, true, true, true, true);
+            }
         }
 
         protected override void OnLeave(EventArgs e)

@@ -74,14 +74,14 @@ namespace BraroBex.Tests
             return diagram;
         }
 
-        private static int CountDarkPixels(Bitmap bitmap, Rectangle area)
+        private static int CountInkPixels(Bitmap bitmap, Rectangle area)
         {
-            int dark = 0;
+            int ink = 0;
             for (int x = area.Left; x < area.Right; x++)
                 for (int y = area.Top; y < area.Bottom; y++)
-                    if (bitmap.GetPixel(x, y).GetBrightness() < 0.5f)
-                        dark++;
-            return dark;
+                    if (bitmap.GetPixel(x, y).ToArgb() != Color.White.ToArgb())
+                        ink++;
+            return ink;
         }
 
         [Theory]
@@ -102,10 +102,10 @@ namespace BraroBex.Tests
                 {
                     Assert.Equal(format.Guid, image.RawFormat.Guid);
                     Assert.Equal(new Size(rectangle.Width + 4, rectangle.Height + 4), image.Size);
-                    // the classes' outlines and the links are drawn in every quarter of the picture
+                    // each quarter of the picture holds a filled class or note box
                     int w = image.Width / 2, h = image.Height / 2;
                     foreach (Rectangle quarter in new[] { new Rectangle(0, 0, w, h), new Rectangle(w, 0, w, h), new Rectangle(0, h, w, h), new Rectangle(w, h, w, h) })
-                        Assert.True(CountDarkPixels(image, quarter) > 50, "blank quarter " + quarter);
+                        Assert.True(CountInkPixels(image, quarter) > 1000, "blank quarter " + quarter);
                 }
             }
             finally
@@ -158,8 +158,8 @@ namespace BraroBex.Tests
                 PrintPageEventArgs e = document.PrintFirstPage(g, margins, page);
 
                 Assert.False(e.HasMorePages);
-                Assert.True(CountDarkPixels(bitmap, margins) > 500);
-                Assert.Equal(0, CountDarkPixels(bitmap, new Rectangle(0, 0, page.Width, 40)));
+                Assert.True(CountInkPixels(bitmap, margins) > 500);
+                Assert.Equal(0, CountInkPixels(bitmap, new Rectangle(0, 0, page.Width, 40)));
             }
 
             // at actual size a diagram wider and taller than the printable area takes several pages

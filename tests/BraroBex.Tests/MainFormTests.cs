@@ -1,8 +1,13 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using BraroBex.BraroBex;
+using BraroBex.BraroBex.Diagrams;
+using BraroBex.BraroBex.Editors;
+using BraroBex.BraroBex.Tools;
 using BraroBex.UI.Forms;
+using BraroBex.UI.Popups;
 using Xunit;
 
 namespace BraroBex.Tests
@@ -115,7 +120,7 @@ namespace BraroBex.Tests
         [InlineData("communicationDiagramToolStripMenuItem1_Click", "Communication")]
         [InlineData("interactionOverviewDiagramToolStripMenuItem1_Click", "InteractionOverview")]
         [InlineData("timingDiagramToolStripMenuItem1_Click", "Timing")]
-        public void AddDiagramOpensItsEditorAndToolStrip(string menuHandler, string kind)
+        public void AddDiagramOpensItsEditorAndAWorkingToolStrip(string menuHandler, string kind)
         {
             MainForm form = Start();
             try
@@ -126,6 +131,19 @@ namespace BraroBex.Tests
                 Assert.Equal(kind + "DiagramEditor", eventManager.GetEditor().GetType().Name);
                 Assert.Equal(kind + "DiagramToolStrip", DiagramArea(form)[1].GetType().Name);
                 Assert.IsType<FormPropertyDiagram>(((SplitContainer)Get(form, "horizontalSplitContainer")).Panel2.Controls[0]);
+
+                // Each button of the tool strip picks a tool the editor accepts (another throws) and is then the checked one;
+                // the action buttons (auto resize, align) keep the tool or go back to Select.
+                FieldInfo toolField = typeof(Editor).GetField("tool", BindingFlags.NonPublic | BindingFlags.Instance);
+                ToolStripButton[] buttons = ((ToolStrip)DiagramArea(form)[1].Controls[0]).Items.OfType<ToolStripButton>().ToArray();
+                foreach (ToolStripButton button in buttons)
+                {
+                    Tool.Type before = ((Tool)toolField.GetValue(eventManager.GetEditor())).GetToolType();
+                    button.PerformClick();
+                    Tool.Type after = ((Tool)toolField.GetValue(eventManager.GetEditor())).GetToolType();
+                    Assert.True(button.Checked || after == before || after == Tool.Type.Select, button.Text);
+                    Assert.Single(buttons, b => b.Checked);
+                }
             }
             finally
             {
@@ -134,7 +152,42 @@ namespace BraroBex.Tests
         }
 
         [Fact]
-        public void ZoomBoxZoomsOnAGoodRatioAndRestoresTheLastOneOnBadText()
+        public void ChooseSequenceDiagramListsOnlySequenceDiagramsAndSetsTheInlineInteraction()
+        {
+            MainForm form = Start();
+            try
+            {
+                Call(form, "sequenceDiagramToolStripMenuItem1_Click", form, EventArgs.Empty);
+                Call(form, "classDiagramToolStripMenuItem_Click", form, EventArgs.Empty);
+                Call(form, "interactionOverviewDiagramToolStripMenuItem1_Click", form, EventArgs.Empty);
+                Editor editor = ((EventManager)Get(form, "eventManager")).GetEditor();
+                editor.SetTool(Tool.Type.InlineInteraction);
+                editor.OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, 60, 80, 0));
+                editor.OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, 60, 80, 0));
+                LocationInlineInteraction inline = editor.GetDiagram().GetLocations().OfType<LocationInlineInteraction>().Single();
+
+                using (ChooseSequenceDiagram choose = new ChooseSequenceDiagram())
+                {
+                    choose.SetLocationInlineInteraction(inline);
+                    choose.Show();
+                    TreeView tree = (TreeView)typeof(ChooseSequenceDiagram).GetField("treeView1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(choose);
+                    Assert.Equal("None", tree.Nodes[0].Text);
+                    TreeNode sequence = tree.Nodes[1].Nodes.Cast<TreeNode>().Single();
+                    Assert.IsType<SequenceDiagram>(sequence.Tag);
+
+                    tree.SelectedNode = sequence;
+                    typeof(ChooseSequenceDiagram).GetMethod("buttonOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(choose, new object[] { choose, EventArgs.Empty });
+                    Assert.Same(sequence.Tag, inline.GetSequenceDiagram());
+                }
+            }
+            finally
+            {
+                Stop(form);
+            }
+        }
+
+        [Fact]
+        public void ZoomBoxZoomsOnATypedOrChosenRatioAndRestoresTheLastOneOnBadText()
         {
             MainForm form = Start();
             try
@@ -148,9 +201,12 @@ namespace BraroBex.Tests
                 Assert.Equal("150%", zoomBox.Text);
                 Assert.Equal(1.5f, BraroBexProperties.GetInstance().GetZoomRatio(), 3);
 
+                zoomBox.SelectedItem = "200%";
+                Assert.Equal(2f, BraroBexProperties.GetInstance().GetZoomRatio(), 3);
+
                 zoomBox.Text = "big";
                 Call(form, "toolStripComboBoxZoomRatio_KeyUp", zoomBox, enter);
-                Assert.Equal("150%", zoomBox.Text);
+                Assert.Equal("200%", zoomBox.Text);
 
                 zoomBox.Text = "5000%";
                 Call(form, "toolStripComboBoxZoomRatio_KeyUp", zoomBox, enter);

@@ -353,7 +353,7 @@ namespace BraroBex.UI
             if (memGraphics.CanDoubleBuffer())
             {
                 memGraphics.g.FillRectangle(new SolidBrush(Color.White), e.ClipRectangle.X, e.ClipRectangle.Y, e.ClipRectangle.Width, e.ClipRectangle.Height);
-                var diagram = editor.GetDiagram();
+                var diagram = editor?.GetDiagram(); // no editor until a diagram is opened
                 if (diagram == null)
                     return;
                 ResizeAutoScrollMinSize(diagram);

@@ -18,16 +18,17 @@ namespace BraroBex
 		{
 			this.checkedListBoxDiagrams = new System.Windows.Forms.CheckedListBox();
 			this.checkedListBoxDiagrams.CheckOnClick = true;
-			this.checkedListBoxDiagrams.Location = new System.Drawing.Point(12, 9);
+			this.checkedListBoxDiagrams.Location = new System.Drawing.Point(12, 30);
 			this.checkedListBoxDiagrams.Name = "checkedListBoxDiagrams";
-			this.checkedListBoxDiagrams.Size = new System.Drawing.Size(300, 184);
+			this.checkedListBoxDiagrams.Size = new System.Drawing.Size(300, 164);
 			foreach (Control control in Controls)
 			{
-				control.Top += 200;
+				if (control != label1)
+					control.Top += 180;
 			}
-			this.label1.Text = "Which diagrams would you like to print? How?";
+			this.label1.Text = "Which diagrams would you like to print, and how?";
 			this.Controls.Add(this.checkedListBoxDiagrams);
-			this.ClientSize = new System.Drawing.Size(324, ClientSize.Height + 200);
+			this.ClientSize = new System.Drawing.Size(324, ClientSize.Height + 180);
 			this.Name = "MultipleDiagramPrinter";
 			this.Text = "Print Multiple Diagrams";
 
