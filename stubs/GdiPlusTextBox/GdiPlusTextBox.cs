@@ -25,6 +25,7 @@ namespace GdiPlusTextBox
         public GdiPlusTextBox()
         {
             Multiline = true;
+            WordWrap = false; // the box is sized to the text; Mono loops forever wrapping in a box narrower than a letter
             BorderStyle = BorderStyle.None;
         }
 
@@ -48,7 +49,7 @@ namespace GdiPlusTextBox
             {
                 isSettingText = true;
                 Text = text;
-                SelectionStart = Text.Length;
+                SelectAll(); // a new edit starts with its text selected, so typing replaces it
                 isSettingText = false;
             }
         }
@@ -110,6 +111,13 @@ namespace GdiPlusTextBox
         protected override void OnLeave(EventArgs e)
         {
             base.OnLeave(e);
+            FinishEditing();
+        }
+
+        // Mono raises no Leave when a tool strip (a UserControl) takes the focus by Focus(), only LostFocus
+        protected override void OnLostFocus(EventArgs e)
+        {
+            base.OnLostFocus(e);
             FinishEditing();
         }
 

@@ -199,5 +199,30 @@ namespace BraroBex.Tests
             Exception none = Assert.Throws<NotImplementedException>(() => TextSetterFactory.GetFactory().Factory(diagram.AddInitialNode(new Point(5, 5))));
             Assert.Equal("text editor", none.Message);
         }
+
+        [Fact]
+        public void PickingAnotherToolOnTheStripEndsTheTextEditingOfANewLocation()
+        {
+            using (Form form = new Form())
+            {
+                ActivityDiagram diagram = (ActivityDiagram)NewDiagram(DiagramType.ActivityDiagram);
+                Editor editor = EditorFactory.GetFactory().Create(diagram, application);
+                global::BraroBex.UI.PanelManager panels = new global::BraroBex.UI.PanelManager(form.Controls);
+                panels.SetZoomRatioComboBox(new ToolStripComboBox());
+                panels.Update(editor);
+                form.Show();
+                editor.SetTool(Tool.Type.CallActionNode);
+                editor.OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, 100, 100, 0));
+                form.Refresh();    // the node is drawn in editing and its text box shown with the focus
+                Application.DoEvents();
+                Location node = Assert.Single(diagram.GetLocations(), l => l is LocationCallActionNode);
+                Assert.Equal(Location.State.Editing, node.GetState());
+
+                ((ToolStrip)form.Controls[1].Controls[0]).Items["toolStripButtonSendSignalNode"].PerformClick();
+                Assert.NotEqual(Location.State.Editing, node.GetState());
+                editor.OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, 100, 300, 0));
+                Assert.Single(diagram.GetLocations(), l => l is LocationSendSignalNode);
+            }
+        }
     }
 }

@@ -247,5 +247,31 @@ namespace BraroBex.Tests
                 Stop(form);
             }
         }
+
+        [Fact]
+        public void NewAfterADiagramLeavesTheRemovedDiagramPanelNothingOfTheOldProjectToPaint()
+        {
+            MainForm form = Start();
+            try
+            {
+                Call(form, "classDiagramToolStripMenuItem_Click", form, EventArgs.Empty);
+                ((BraroBexApplication)Get(form, "braroBex")).CommitDirtyData();
+                Call(form, "newToolStripMenuItem_Click", form, EventArgs.Empty);
+
+                // Mono still paints the diagram panel that New took off the window (the program died on it).
+                object panelManager = Get(form, "panelManager");
+                Control diagramPanel = (Control)panelManager.GetType().GetField("diagramPanel", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panelManager);
+                Control panel = (Control)diagramPanel.GetType().GetField("panel1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(diagramPanel);
+                panel.Size = new System.Drawing.Size(300, 200);
+                using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(300, 200))
+                {
+                    panel.DrawToBitmap(bitmap, new System.Drawing.Rectangle(0, 0, 300, 200));
+                }
+            }
+            finally
+            {
+                Stop(form);
+            }
+        }
     }
 }

@@ -187,5 +187,32 @@ namespace BraroBex.Tests
             Drag(editor, actor.GetCentre(), useCase.GetCentre());
             Assert.Empty(editor.GetDiagram().GetLinks());
         }
+
+        [Fact]
+        public void TypingIntoTheEmptyAttributeOfAClassKeepsTheNarrowInPlaceEditorOnOneLine()
+        {
+            Editor editor = OpenEditor(DiagramType.ClassDiagram);
+            Location placed = Place(editor, Tool.Type.Class, new Point(60, 80));
+            Rectangle r = placed.GetRectangle();
+            ((MultipleTextsLocation)placed).SelectTextAtPoint(new Point(r.X + 10, r.Y + r.Height / 2));
+            editor.SetTool(Tool.Type.EditText);
+            editor.SetEditingLocation(placed);
+
+            using (Form form = new Form())
+            {
+                global::BraroBex.UI.DiagramPanel panel = new global::BraroBex.UI.DiagramPanel(editor, null);
+                panel.Dock = DockStyle.Fill;
+                form.Controls.Add(panel);
+                form.Show();
+                Application.DoEvents(); // draws the empty attribute's editor: a box narrower than a letter
+                TextBox box = panel.Controls.OfType<TextBox>().Single();
+                Assert.True(box.Visible && box.Width < 10);
+
+                // Mono wraps each letter typed into such a box onto a line of its own (and hangs on a space)
+                panel.SetEditableTextBoxText("+ id : int", null);
+                Application.DoEvents();
+                Assert.Equal(box.GetLineFromCharIndex(0), box.GetLineFromCharIndex(box.Text.Length - 1));
+            }
+        }
     }
 }

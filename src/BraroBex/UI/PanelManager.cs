@@ -249,6 +249,7 @@ namespace BraroBex.UI
         public void Clear()
         {
             controlCollection.Clear();
+            diagramPanel.SetEditor(null);
             diagramPanel.RemoveShortcutKeyPressedHandler(OnShortcutKeyPressed);
             diagramPanel.RemoveAutoScrollPositionHandler(OnAutoScrollPositionChange);
             diagramPanel.RemoveZoomRatioChangeHandler(OnZoomRatioChange);
