@@ -143,6 +143,8 @@ namespace BraroBex
 			printDialog.Document = diagramPrintDocument;
 			if (printDialog.ShowDialog(this) == DialogResult.OK)
 			{
+				// the document is shared with the print preview, whose controller Mono leaves on it
+				diagramPrintDocument.PrintController = new System.Drawing.Printing.StandardPrintController();
 				diagramPrintDocument.Print();
 				DialogResult = DialogResult.OK;
 				Close();
