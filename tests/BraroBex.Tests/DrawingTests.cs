@@ -171,5 +171,43 @@ namespace BraroBex.Tests
                 Assert.True(e.HasMorePages);
             }
         }
+
+        [Fact]
+        public void ExportDrawsTheVerticalNameOfATimingLifeline()
+        {
+            BraroBexApplication application = new BraroBexApplication();
+            application.Clear();
+            ModelManager modelManager = new ModelManager(application);
+            modelManager.AddPackageChangeHandler(delegate { });
+            Package package = application.GetCurrentPackage();
+            Diagram diagram = package.FindDiagram(modelManager.AddDiagram(package, global::BraroBex.BraroBex.Diagrams.Type.TimingDiagram));
+            application.SetCurrentDiagram(diagram);
+            Editor editor = EditorFactory.GetFactory().Create(diagram, application);
+            Click(editor, Tool.Type.TimingLifeline, new Point(60, 60), new Point(60, 60));
+            Location lifeline = diagram.GetLocations().Single(location => location is LocationTimingLifeline);
+            global::BraroBex.BraroBex.Diagrams.TextSetters.TextSetterFactory.GetFactory().Factory(lifeline).SetText("Customer");
+
+            string file = Path.Combine(Path.GetTempPath(), "brarobex-timing-" + Guid.NewGuid() + ".png");
+            try
+            {
+                new DiagramExporter(diagram).Export(file, ImageFormat.Png);
+                Rectangle area = lifeline.GetRectangle();
+                area.Offset(2 - diagram.GetRectangle().X, 2 - diagram.GetRectangle().Y);
+                int dark = 0;
+                using (Bitmap image = new Bitmap(file))
+                    for (int x = area.Left; x < area.Right; x++)
+                        for (int y = area.Top; y < area.Bottom; y++)
+                        {
+                            Color color = image.GetPixel(x, y);
+                            if (color.R < 80 && color.G < 80 && color.B < 80)
+                                dark++;
+                        }
+                Assert.True(dark > 50, "no name drawn: " + dark);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
     }
 }

@@ -40,7 +40,7 @@ namespace BraroBex.UI.Visibles {
 			 StringFormat stringFormat = new StringFormat(StringFormat.GenericTypographic);
 			 stringFormat.FormatFlags |= StringFormatFlags.DirectionVertical;
 			 string text = visibleTexts[0].GetText();
-			 graphics.DrawString(text, font, textBrush, new Point(0, 0), stringFormat);
+			 graphics.DrawString(text, font, textBrush, new RectangleF(0, 0, rectangle.Width, rectangle.Height), stringFormat);
 			 Bitmap bitmap = RotateImageByAngle(newBitmap, 180f);
 			 g.DrawImage(bitmap, rectangle.X, rectangle.Y);
 		  }
