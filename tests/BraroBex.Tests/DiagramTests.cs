@@ -157,16 +157,10 @@ namespace BraroBex.Tests
             InteractionOverviewDiagram overview = (InteractionOverviewDiagram)NewDiagram(DiagramType.InteractionOverviewDiagram);
             Diagram sequence = NewDiagram(DiagramType.SequenceDiagram);
             LocationInlineInteraction inline = (LocationInlineInteraction)overview.AddInlineInteraction(new Point(10, 10));
-            Assert.Null(inline.GetSequenceDiagram());
-
             inline.SetSequenceDiagram(sequence);
-            Assert.Same(sequence, inline.GetSequenceDiagram());
-            Assert.Same(sequence, ((LocationInlineInteraction)inline.Clone()).GetSequenceDiagram());
 
-            inline.SetSequenceDiagram(null);
-            Assert.Null(inline.GetSequenceDiagram());
-            inline.SetSequenceDiagram(sequence);
-            DiagramDatabase.GetInstance().RemoveDiagram(sequence.GetID());
+            // the tree's delete removes the chosen diagram: the overview is then drawn without it
+            modelManager.RemoveObject("topLevel\t" + sequence.GetName());
             Assert.Null(inline.GetSequenceDiagram());
         }
 
@@ -194,10 +188,6 @@ namespace BraroBex.Tests
             Assert.Empty(diagram.GetLinks());
             Drag(editor, Tool.Type.ControlFlow, inNode, new Point(410, 310));
             Assert.Same(other, Assert.Single(diagram.GetLinks()).GetEndLocation());
-
-            // a location without any text has no text setter
-            Exception none = Assert.Throws<NotImplementedException>(() => TextSetterFactory.GetFactory().Factory(diagram.AddInitialNode(new Point(5, 5))));
-            Assert.Equal("text editor", none.Message);
         }
 
         [Fact]

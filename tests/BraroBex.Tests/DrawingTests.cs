@@ -84,13 +84,12 @@ namespace BraroBex.Tests
             return ink;
         }
 
-        [Theory]
-        [InlineData("bmp")]
-        [InlineData("png")]
-        [InlineData("gif")]
-        public void ExportWritesAnImageOfTheDiagram(string suffix)
+        [Fact]
+        public void ExportWritesAnImageOfTheDiagram()
         {
-            ImageFormat format = suffix == "bmp" ? ImageFormat.Bmp : suffix == "png" ? ImageFormat.Png : ImageFormat.Gif;
+            // BMP, PNG and GIF take the same path (Bitmap.Save with the chosen format): one of them stands for all
+            string suffix = "png";
+            ImageFormat format = ImageFormat.Png;
             Diagram diagram = MakeClassDiagram("Export " + suffix);
             string file = Path.Combine(Path.GetTempPath(), "brarobex-export-" + Guid.NewGuid() + "." + suffix);
             try
@@ -112,6 +111,19 @@ namespace BraroBex.Tests
             {
                 File.Delete(file);
             }
+        }
+
+        [Fact]
+        public void CopyToClipboardPutsTheSelectionAsABitmap()
+        {
+            Diagram diagram = MakeClassDiagram("Clipboard");
+            Location selected = diagram.GetLocations().First(location => !(location is LocationFrame));
+            selected.Select();
+            Clipboard.Clear();
+            new DiagramExporter(diagram).ExportToClipboard();
+
+            // Mono's clipboard says it holds an image but gives none back, so its size is not checked here
+            Assert.True(Clipboard.ContainsImage());
         }
 
         [Fact]

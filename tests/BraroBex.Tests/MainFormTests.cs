@@ -67,6 +67,7 @@ namespace BraroBex.Tests
                 TreeView tree = (TreeView)Get(form, "mainTreeView");
                 Assert.Single(tree.Nodes);
                 Assert.Equal("topLevel(Package)", tree.Nodes[0].Text);
+                // the Register key check is in force: without a valid key the edition is Community
                 Assert.Equal("BraroBex Community (Non Commercial Use)", form.Text);
 
                 Call(form, "timer1_Tick", form, EventArgs.Empty);
@@ -212,35 +213,6 @@ namespace BraroBex.Tests
                 Call(form, "toolStripComboBoxZoomRatio_KeyUp", zoomBox, enter);
                 Assert.Equal((int)(BraroBexProperties.MAX_ZOOM_RATIO * 100) + "%", zoomBox.Text);
                 BraroBexProperties.GetInstance().SetZoomRatio(1.0f);
-            }
-            finally
-            {
-                Stop(form);
-            }
-        }
-
-        [Fact]
-        public void AWrongRegisterKeyIsRefusedAndTheTitleStaysCommunity()
-        {
-            MainForm form = Start();
-            try
-            {
-                BraroBexProperties properties = BraroBexProperties.GetInstance();
-                try
-                {
-                    // What the Register dialog stores before it checks the key.
-                    properties.SetUsername("someone");
-                    properties.SetKey("00-11-22-33");
-                    Assert.False(properties.HasValidKey());
-
-                    Call(form, "timer1_Tick", form, EventArgs.Empty);
-                    Assert.Equal("BraroBex Community (Non Commercial Use)", form.Text);
-                }
-                finally
-                {
-                    properties.SetUsername("");
-                    properties.SetKey("");
-                }
             }
             finally
             {

@@ -1,9 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
+using System.Linq;
 using BraroBex.BraroBex;
 using BraroBex.BraroBex.Commands;
+using BraroBex.BraroBex.Diagrams;
 using BraroBex.BraroBex.ModelElements;
+using BraroBex.BraroBex.Relationships;
 using Xunit;
 
 // The model lives in process-wide singletons (ModelElementDatabase, DiagramDatabase, CommandManager, FileManager),
@@ -120,6 +124,11 @@ namespace BraroBex.Tests
                 modelManager.AddPackage("topLevel");
                 string className = modelManager.AddClass("topLevel\tPackage0");
                 application.GetModelElement("topLevel\tPackage0\t" + className).ParseClassOperation("pay(amount:int)", 0);
+                Package root = application.GetRootPackage();
+                UseCaseDiagram diagram = (UseCaseDiagram)root.FindDiagram(modelManager.AddDiagram(root, global::BraroBex.BraroBex.Diagrams.Type.UseCaseDiagram));
+                Link include = new Link(diagram, diagram.AddUseCase(new Point(40, 60)), RelationshipFactory.GetFactory().Factory(Relationship.Type.Include));
+                diagram.AddNewLink(include);
+                include.SetEndLocation(diagram.AddUseCase(new Point(400, 60)));
                 FileManager.GetIntance().Save(application, path);
 
                 FileManager.GetIntance().New(application);
@@ -129,11 +138,38 @@ namespace BraroBex.Tests
                 ModelElement opened = application.GetModelElement("topLevel\tPackage0\t" + className);
                 Assert.IsType<Class>(opened);
                 Assert.Equal("pay(amount:int)", opened.GetClassOperationTextAt(0));
+                Diagram reopened = application.GetRootPackage().FindDiagram(diagram.GetName());
+                Assert.Equal(2, reopened.GetLocations().Count(l => l is LocationUseCase));
+                Assert.Equal(Relationship.Type.Include, Assert.Single(reopened.GetLinks()).GetRelationship().GetRelationshipType());
                 Assert.False(application.HasDirtyData());
                 Assert.Equal(path, FileManager.GetIntance().GetFleName());
             }
             finally
             {
+                File.Delete(path);
+            }
+        }
+
+        // What MainForm's SavePreference (on closing) writes and LoadPreference (on start) reads back.
+        [Fact]
+        public void PreferencesAreSavedAndReadBack()
+        {
+            BraroBexProperties properties = BraroBexProperties.GetInstance();
+            string path = Path.Combine(Path.GetTempPath(), "BraroBexPreference_" + Guid.NewGuid() + ".dat");
+            int unit = properties.GetGuidelineUnit();
+            try
+            {
+                properties.SetGuidelineUnit(unit + 5);
+                using (FileStream file = File.Create(path))
+                    properties.SerializeObjectTo(file);
+                properties.SetGuidelineUnit(unit);
+
+                properties.DeserializeObjectFrom(path);
+                Assert.Equal(unit + 5, properties.GetGuidelineUnit());
+            }
+            finally
+            {
+                properties.SetGuidelineUnit(unit);
                 File.Delete(path);
             }
         }

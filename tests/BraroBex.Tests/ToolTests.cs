@@ -188,6 +188,56 @@ namespace BraroBex.Tests
             Assert.Empty(editor.GetDiagram().GetLinks());
         }
 
+        // The Edit menu's commands as MainForm hands them to the editor.
+        [Fact]
+        public void SelectAllCopyPasteCutUnselectAndDeleteThroughTheEditor()
+        {
+            Editor editor = OpenEditor(DiagramType.UseCaseDiagram);
+            editor.AddDiagramSelectionChangeHandler(delegate { });
+            Diagram diagram = editor.GetDiagram();
+            Location actor = Place(editor, Tool.Type.Actor, new Point(60, 80));
+            Join(editor, Tool.Type.Association, actor, Place(editor, Tool.Type.UseCase, new Point(400, 80)));
+            int Elements() => diagram.GetLocations().Count(l => !(l is LocationFrame));
+
+            editor.SelectAll();
+            editor.CopyDiagramSelection();
+            editor.PasteDiagramSelection();
+            Assert.Equal(4, Elements());
+            Assert.Equal(2, diagram.GetLinks().Count);
+            editor.CutDiagramSelection();    // the pasted copy is the selection
+            Assert.Equal(2, Elements());
+            editor.PasteDiagramSelection();
+            Assert.Equal(4, Elements());
+
+            editor.ResetAllStates();
+            editor.DeleteSelectionFromDiagram();
+            Assert.Equal(4, Elements());
+            editor.SelectAll();
+            editor.DeleteSelectionFromDiagram();
+            Assert.Equal(0, Elements());
+            Assert.Empty(diagram.GetLinks());
+            Assert.NotNull(diagram.GetFrame());
+        }
+
+        [Fact]
+        public void AlignLifelineAndAutoResizeFrameOnASequenceDiagram()
+        {
+            SequenceDiagramEditor editor = (SequenceDiagramEditor)OpenEditor(DiagramType.SequenceDiagram);
+            Location first = Place(editor, Tool.Type.Lifeline, new Point(60, 80));
+            Location second = Place(editor, Tool.Type.Lifeline, new Point(400, 80));
+            LinkYOnly message = (LinkYOnly)Join(editor, Tool.Type.SynchronousMessage, first, second);
+
+            editor.AlignmentLifelineToMinHeight();
+            int bottom = message.GetY() + LocationLifeline.TOP_BOTTOM_MARGIN;
+            Assert.Equal(bottom, first.GetRectangle().Bottom);
+            Assert.Equal(bottom, second.GetRectangle().Bottom);
+
+            LocationFrame frame = editor.GetDiagram().GetFrame();
+            frame.SetRectangle(new Rectangle(0, 0, 3000, 3000));
+            editor.AutoResizeFrame();
+            Assert.True(frame.GetRectangle().Width < 3000 && frame.GetRectangle().Contains(second.GetRectangle()), frame.GetRectangle().ToString());
+        }
+
         [Fact]
         public void TypingIntoTheEmptyAttributeOfAClassKeepsTheNarrowInPlaceEditorOnOneLine()
         {

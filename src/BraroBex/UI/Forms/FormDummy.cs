@@ -10,26 +10,24 @@ namespace BraroBex.UI.Forms
     public class FormDummy : UserControl, IObjectForm
     {
         private Label label1;
-        private FormManager formManager;
 
         public FormDummy(FormManager formManager, Location location)
-            : this(formManager, location.GetTypeName())
+            : this(location.GetTypeName())
         {
         }
 
         public FormDummy(FormManager formManager, Link link)
-            : this(formManager, link.GetRelationship().GetTypeName())
+            : this(link.GetRelationship().GetTypeName())
         {
         }
 
         public FormDummy(FormManager formManager, ModelElement modelElement)
-            : this(formManager, modelElement.GetModelElementTypeString())
+            : this(modelElement.GetModelElementTypeString())
         {
         }
 
-        private FormDummy(FormManager formManager, string typeName)
+        private FormDummy(string typeName)
         {
-            this.formManager = formManager;
             this.label1 = new Label();
             this.label1.AutoSize = true;
             this.label1.Dock = DockStyle.Top;

@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using BraroBex.BraroBex.Diagrams;
 using BraroBex.BraroBex.ModelElements;
@@ -17,20 +16,6 @@ namespace BraroBex.UI.Forms
 
         private Control.ControlCollection controlCollection;
 
-        public event FormContentChangeHandler FormContentChange
-        {
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            add
-            {
-                formContentChangeHandler += value;
-            }
-            [MethodImpl(MethodImplOptions.Synchronized)]
-            remove
-            {
-                formContentChangeHandler -= value;
-            }
-        }
-
         public FormManager(Control.ControlCollection controlCollection)
         {
             this.controlCollection = controlCollection;
@@ -40,11 +25,6 @@ namespace BraroBex.UI.Forms
         public void AddFormContentChangeHandler(FormContentChangeHandler formContentChange)
         {
             formContentChangeHandler += formContentChange;
-        }
-
-        public void RemoveFormContentChangeHandler(FormContentChangeHandler formContentChange)
-        {
-            formContentChangeHandler -= formContentChange;
         }
 
         public void ChangeFormContent()

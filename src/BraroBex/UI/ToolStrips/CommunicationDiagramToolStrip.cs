@@ -185,8 +185,6 @@ namespace BraroBex.UI.ToolStrips
 			toolStripButtonSelect.Checked = true;
 		}
 
-		public void Destroy() {}
-
 		public void SetEditor(Editor editor)
 		{
 			this.editor = editor;

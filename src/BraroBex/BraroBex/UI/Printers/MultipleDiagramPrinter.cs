@@ -44,20 +44,14 @@ namespace BraroBex
 			}
 		}
 
-		protected override bool PrepareDocument()
+		protected override void PrepareDocument()
 		{
 			List<uint> checkedIDs = new List<uint>();
 			foreach (int index in checkedListBoxDiagrams.CheckedIndices)
 			{
 				checkedIDs.Add(diagramIDs[index]);
 			}
-			if (checkedIDs.Count == 0)
-			{
-				MessageBox.Show("Please choose at least one diagram.", "BraroBex", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-				return false;
-			}
 			diagramPrintDocument.SetDiagrams(checkedIDs);
-			return true;
 		}
 	}
 }

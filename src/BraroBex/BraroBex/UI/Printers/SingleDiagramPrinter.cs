@@ -114,19 +114,15 @@ namespace BraroBex
 		}
 
 		/// <summary>
-		/// Give the document what it prints before the printer is chosen; false keeps the dialog open.
+		/// Give the document what it prints before the printer is chosen.
 		/// </summary>
-		protected virtual bool PrepareDocument()
+		protected virtual void PrepareDocument()
 		{
-			return true;
 		}
 
 		private void buttonPrint_Click(object sender, EventArgs e)
 		{
-			if (!PrepareDocument())
-			{
-				return;
-			}
+			PrepareDocument();
 			if (radioButtonFitToPage.Checked)
 			{
 				diagramPrintDocument.SetPrintDocumentMode(PrintDocumentMode.FitToPage);
