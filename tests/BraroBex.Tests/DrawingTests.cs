@@ -31,6 +31,13 @@ namespace BraroBex.Tests
                 OnPrintPage(e);
                 return e;
             }
+
+            public PrintPageEventArgs PrintNextPage(Graphics g, Rectangle marginBounds, Rectangle pageBounds)
+            {
+                PrintPageEventArgs e = new PrintPageEventArgs(g, marginBounds, pageBounds, null);
+                OnPrintPage(e);
+                return e;
+            }
         }
 
         private static void Click(Editor editor, Tool.Type tool, Point down, Point up)
@@ -182,6 +189,35 @@ namespace BraroBex.Tests
                 PrintPageEventArgs e = document.PrintFirstPage(g, new Rectangle(10, 10, 200, 200), new Rectangle(0, 0, 300, 300));
                 Assert.True(e.HasMorePages);
             }
+        }
+
+        [Fact]
+        public void PrintSeveralPrintsOnePagePerTickedDiagram()
+        {
+            Diagram orders = MakeClassDiagram("Orders");
+            Package package = new BraroBexApplication().GetCurrentPackage();
+            DiagramFactory.GetFactory().Factory(package, global::BraroBex.BraroBex.Diagrams.Type.UseCaseDiagram).SetNameNoCheck("Customers");
+            DiagramFactory.GetFactory().Factory(package, global::BraroBex.BraroBex.Diagrams.Type.ClassDiagram).SetNameNoCheck("Unticked");
+            PagePrinter document = new PagePrinter(orders.GetID());
+            document.SetPrintDocumentMode(PrintDocumentMode.FitToPageKeepAspectRatio);
+            using (MultipleDiagramPrinter printer = new MultipleDiagramPrinter(document))
+            {
+                BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+                CheckedListBox list = (CheckedListBox)typeof(MultipleDiagramPrinter).GetField("checkedListBoxDiagrams", flags).GetValue(printer);
+                for (int i = 0; i < list.Items.Count; i++)
+                    list.SetItemChecked(i, (string)list.Items[i] != "Unticked");
+                typeof(MultipleDiagramPrinter).GetMethod("PrepareDocument", flags).Invoke(printer, null);
+            }
+
+            Rectangle page = new Rectangle(0, 0, 850, 1100), margins = new Rectangle(50, 50, 750, 1000);
+            int pages = 1;
+            using (Bitmap bitmap = new Bitmap(page.Width, page.Height))
+            using (Graphics g = Graphics.FromImage(bitmap))
+            {
+                for (PrintPageEventArgs e = document.PrintFirstPage(g, margins, page); e.HasMorePages && pages < 5; pages++)
+                    e = document.PrintNextPage(g, margins, page);
+            }
+            Assert.Equal(2, pages);
         }
 
         [Fact]

@@ -6,6 +6,7 @@ using BraroBex.BraroBex;
 using BraroBex.BraroBex.Diagrams;
 using BraroBex.BraroBex.Editors;
 using BraroBex.BraroBex.Tools;
+using BraroBex.UI;
 using BraroBex.UI.Forms;
 using BraroBex.UI.Popups;
 using Xunit;
@@ -153,6 +154,56 @@ namespace BraroBex.Tests
         }
 
         [Fact]
+        public void SelectingANoteOrALinkShowsItsPropertyFormWhoseChangesReachTheDiagram()
+        {
+            MainForm form = Start();
+            try
+            {
+                Call(form, "classDiagramToolStripMenuItem_Click", form, EventArgs.Empty);
+                Editor editor = ((EventManager)Get(form, "eventManager")).GetEditor();
+                Action<Tool.Type, int, int, int, int> drag = (tool, x1, y1, x2, y2) =>
+                {
+                    editor.SetTool(tool);
+                    editor.OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, x1, y1, 0));
+                    editor.OnMouseMove(new MouseEventArgs(MouseButtons.Left, 0, x2, y2, 0));
+                    editor.OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, x2, y2, 0));
+                };
+                drag(Tool.Type.Class, 40, 40, 40, 40);
+                drag(Tool.Type.Class, 340, 40, 340, 40);
+                drag(Tool.Type.Association, 60, 60, 360, 60);
+                drag(Tool.Type.Note, 340, 260, 340, 260);
+                LocationNote note = editor.GetDiagram().GetLocations().OfType<LocationNote>().Single();
+                int height = note.GetRectangle().Height;
+                Control.ControlCollection propertyArea = ((SplitContainer)Get(form, "horizontalSplitContainer")).Panel2.Controls;
+
+                // each form's grid edits the selected object and tells the editor, which refits the note to its text
+                drag(Tool.Type.Select, 360, 280, 360, 280);
+                ChangeInPropertyForm(Assert.IsType<FormPropertyLocation>(propertyArea[0]), "Text", "one\r\ntwo\r\nthree\r\nfour\r\nfive");
+                Assert.True(note.GetRectangle().Height > height);
+
+                Link link = editor.GetDiagram().GetLinks().Single();
+                double degree;
+                System.Drawing.Point middle = link.GetMiddlePointPosition(out degree);
+                drag(Tool.Type.Select, middle.X, middle.Y, middle.X, middle.Y);
+                ChangeInPropertyForm(Assert.IsType<FormPropertyLink>(propertyArea[0]), "Name", "owns");
+                Assert.Equal("owns", link.GetLinkText().GetText());
+            }
+            finally
+            {
+                Stop(form);
+            }
+        }
+
+        // Sets a property of the grid's object and raises the grid's change event as an edit in the grid does.
+        private static void ChangeInPropertyForm(UserControl propertyForm, string property, string value)
+        {
+            BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+            PropertyGrid grid = (PropertyGrid)propertyForm.GetType().GetField("propertyGrid1", flags).GetValue(propertyForm);
+            System.ComponentModel.TypeDescriptor.GetProperties(grid.SelectedObject)[property].SetValue(grid.SelectedObject, value);
+            propertyForm.GetType().GetMethod("propertyGrid1_PropertyValueChanged", flags).Invoke(propertyForm, new object[] { grid, null });
+        }
+
+        [Fact]
         public void ChooseSequenceDiagramListsOnlySequenceDiagramsAndSetsTheInlineInteraction()
         {
             MainForm form = Start();
@@ -184,6 +235,36 @@ namespace BraroBex.Tests
             finally
             {
                 Stop(form);
+            }
+        }
+
+        [Fact]
+        public void SystemPropertiesSavesTheGuidelineUnitAndAboutShowsTheEditionWithoutAKey()
+        {
+            BraroBexProperties properties = BraroBexProperties.GetInstance();
+            int unit = properties.GetGuidelineUnit();
+            BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+            try
+            {
+                using (BraroBexSystemProperties systemProperties = new BraroBexSystemProperties())
+                {
+                    NumericUpDown unitBox = (NumericUpDown)typeof(BraroBexSystemProperties).GetField("numericUpDownGuidelineUnit", flags).GetValue(systemProperties);
+                    Assert.Equal(unit, (int)unitBox.Value);
+                    unitBox.Value = unit + 7;
+                    typeof(BraroBexSystemProperties).GetMethod("buttonOK_Click", flags).Invoke(systemProperties, new object[] { null, EventArgs.Empty });
+                    Assert.Equal(unit + 7, properties.GetGuidelineUnit());
+                    Assert.Equal(DialogResult.OK, systemProperties.DialogResult);
+                }
+            }
+            finally
+            {
+                properties.SetGuidelineUnit(unit);
+            }
+
+            using (AboutBraroBex about = new AboutBraroBex())
+            {
+                Label product = about.Controls.OfType<Label>().Single();
+                Assert.EndsWith("BraroBex Community (Non Commercial Use)", product.Text);
             }
         }
 
