@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -297,6 +299,46 @@ namespace BraroBex.Tests
             }
             finally
             {
+                Stop(form);
+            }
+        }
+
+        // Issue 10: File > Open of a file that is not a project shows the program's warning and keeps the project it had.
+        [Fact]
+        public void OpenOfAFileThatIsNotAProjectWarnsAndKeepsTheProject()
+        {
+            MainForm form = Start();
+            string folder = Path.Combine(Path.GetTempPath(), "BraroBexOpen_" + Guid.NewGuid());
+            List<string> dialogs = new List<string>();
+            // accepts each modal dialog as a user would: the file dialog, then the warning
+            Timer user = new Timer { Interval = 100 };
+            user.Tick += delegate
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                if (dialog == null) return;
+                dialogs.Add(dialog.Text);
+                dialog.AcceptButton.PerformClick();
+            };
+            try
+            {
+                Directory.CreateDirectory(folder);
+                File.WriteAllText(Path.Combine(folder, "bad.rkd"), "not a project");
+                Call(form, "classDiagramToolStripMenuItem_Click", form, EventArgs.Empty);
+                OpenFileDialog openFileDialog = (OpenFileDialog)Get(form, "openFileDialog");
+                openFileDialog.InitialDirectory = folder;
+                openFileDialog.FileName = "bad.rkd";
+                user.Start();
+
+                Call(form, "openToolStripMenuItem_Click", form, EventArgs.Empty);
+
+                Assert.Equal(new[] { "Open", "BraroBex" }, dialogs);
+                TreeView tree = (TreeView)Get(form, "mainTreeView");
+                Assert.Equal("ClassDiagram0(ClassDiagram)", Assert.Single(tree.Nodes[0].Nodes.Cast<TreeNode>()).Text);
+            }
+            finally
+            {
+                user.Dispose();
+                Directory.Delete(folder, true);
                 Stop(form);
             }
         }

@@ -150,6 +150,28 @@ namespace BraroBex.Tests
             }
         }
 
+        // Issue 10: an opened or new project starts with no undo history, so Undo cannot bring the previous project back.
+        [Fact]
+        public void OpenAndNewStartWithAnEmptyUndoHistory()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "BraroBexModelTests_" + Guid.NewGuid() + ".bbx");
+            try
+            {
+                FileManager.GetIntance().Save(application, path);
+                modelManager.ProcessAddClass("topLevel");
+                FileManager.GetIntance().Open(application, path);
+                Assert.False(CommandManager.GetIntance().CanUndo());
+
+                modelManager.ProcessAddClass("topLevel");
+                FileManager.GetIntance().New(application);
+                Assert.False(CommandManager.GetIntance().CanUndo());
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
         // What MainForm's SavePreference (on closing) writes and LoadPreference (on start) reads back.
         [Fact]
         public void PreferencesAreSavedAndReadBack()

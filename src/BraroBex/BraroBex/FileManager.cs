@@ -51,6 +51,7 @@ namespace BraroBex.BraroBex
             braroBex.DeserializeObjectFrom(fileName);
 
             this.fileName = fileName;
+            Commands.CommandManager.GetIntance().ClearHistory();
             this.ChangeFile();
             braroBex.CommitDirtyData();
         }
@@ -65,6 +66,7 @@ namespace BraroBex.BraroBex
         public void New(BraroBexApplication braroBex)
         {
             braroBex.Clear();
+            Commands.CommandManager.GetIntance().ClearHistory();
             ChangeFile(); 
             fileName = null;
         }

@@ -2176,7 +2176,14 @@ namespace BraroBex
             if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
                 string fileName = openFileDialog.FileName;
-                FileManager.GetIntance().Open(braroBex, fileName);
+                try
+                {
+                    FileManager.GetIntance().Open(braroBex, fileName);
+                }
+                catch (Exception ex)
+                {
+                    this.ShowWarningMessage(ex.Message);
+                }
             }
         }
 
