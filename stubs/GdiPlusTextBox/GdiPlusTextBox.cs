@@ -21,6 +21,7 @@ namespace GdiPlusTextBox
         private bool allowEnterKey;
         private bool isEditing;
         private bool isSettingText;
+        private bool isFinishing;
 
         public GdiPlusTextBox()
         {
@@ -44,7 +45,8 @@ namespace GdiPlusTextBox
         public void SetText(string text, List<bool> underlines)
         {
             this.underlines = underlines ?? new List<bool>();
-            isEditing = true;
+            // the panel repaints the edit while its finish handler runs (its warning is up): that starts no new edit
+            isEditing = !isFinishing;
             if (Text != text)
             {
                 isSettingText = true;
@@ -130,8 +132,16 @@ namespace GdiPlusTextBox
             int lines = Text.Split('\n').Length - 1;
             for (int i = 0; i < lines; i++)
                 hasUnderlines.Add(i < underlines.Count && underlines[i]);
-            if (Finish != null)
-                Finish(Text, hasUnderlines);
+            isFinishing = true;
+            try
+            {
+                if (Finish != null)
+                    Finish(Text, hasUnderlines);
+            }
+            finally
+            {
+                isFinishing = false;
+            }
         }
     }
 }

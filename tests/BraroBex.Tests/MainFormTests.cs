@@ -303,22 +303,29 @@ namespace BraroBex.Tests
             }
         }
 
+        // Answers each modal dialog the program shows as a user would, with its default button, and keeps it.
+        private static Timer AnswerDialogs(List<Form> dialogs)
+        {
+            Timer user = new Timer { Interval = 100 };
+            user.Tick += delegate
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+                if (dialog == null || dialogs.Contains(dialog)) return;
+                dialogs.Add(dialog);
+                dialog.AcceptButton.PerformClick();
+            };
+            user.Start();
+            return user;
+        }
+
         // Issue 10: File > Open of a file that is not a project shows the program's warning and keeps the project it had.
         [Fact]
         public void OpenOfAFileThatIsNotAProjectWarnsAndKeepsTheProject()
         {
             MainForm form = Start();
             string folder = Path.Combine(Path.GetTempPath(), "BraroBexOpen_" + Guid.NewGuid());
-            List<string> dialogs = new List<string>();
-            // accepts each modal dialog as a user would: the file dialog, then the warning
-            Timer user = new Timer { Interval = 100 };
-            user.Tick += delegate
-            {
-                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
-                if (dialog == null) return;
-                dialogs.Add(dialog.Text);
-                dialog.AcceptButton.PerformClick();
-            };
+            List<Form> dialogs = new List<Form>();
+            Timer user = AnswerDialogs(dialogs);
             try
             {
                 Directory.CreateDirectory(folder);
@@ -327,11 +334,10 @@ namespace BraroBex.Tests
                 OpenFileDialog openFileDialog = (OpenFileDialog)Get(form, "openFileDialog");
                 openFileDialog.InitialDirectory = folder;
                 openFileDialog.FileName = "bad.rkd";
-                user.Start();
 
                 Call(form, "openToolStripMenuItem_Click", form, EventArgs.Empty);
 
-                Assert.Equal(new[] { "Open", "BraroBex" }, dialogs);
+                Assert.Equal(new[] { "Open", "BraroBex" }, dialogs.Select(d => d.Text));
                 TreeView tree = (TreeView)Get(form, "mainTreeView");
                 Assert.Equal("ClassDiagram0(ClassDiagram)", Assert.Single(tree.Nodes[0].Nodes.Cast<TreeNode>()).Text);
             }
@@ -339,6 +345,41 @@ namespace BraroBex.Tests
             {
                 user.Dispose();
                 Directory.Delete(folder, true);
+                Stop(form);
+            }
+        }
+
+        // Issue 11: an empty name typed in place is refused with one warning, and the old name comes back.
+        [Fact]
+        public void AnEmptyNameTypedInPlaceShowsOneWarning()
+        {
+            MainForm form = new MainForm();
+            List<Form> dialogs = new List<Form>();
+            Timer user = AnswerDialogs(dialogs);
+            try
+            {
+                form.Show(); // loads the window as Start does
+                Call(form, "useCaseDiagramToolStripMenuItem1_Click", form, EventArgs.Empty);
+                Editor editor = ((EventManager)Get(form, "eventManager")).GetEditor();
+                editor.SetTool(Tool.Type.Actor);
+                editor.OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, 100, 100, 0));
+                editor.OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, 100, 100, 0));
+                Application.DoEvents(); // the new actor's name is drawn in editing and its text box shown with the focus
+                object panelManager = Get(form, "panelManager");
+                Control diagramPanel = (Control)panelManager.GetType().GetField("diagramPanel", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panelManager);
+                TextBox box = diagramPanel.Controls.OfType<TextBox>().Single();
+                Assert.True(box.Visible);
+
+                box.Text = "";
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { new KeyEventArgs(Keys.Enter) });
+                Application.DoEvents();
+
+                Assert.Equal(new[] { "BraroBex" }, dialogs.Select(d => d.Text));
+                Assert.Equal("Actor0", editor.GetDiagram().GetLocations().OfType<LocationActor>().Single().GetModelElement().GetName());
+            }
+            finally
+            {
+                user.Dispose();
                 Stop(form);
             }
         }
