@@ -56,6 +56,23 @@ namespace BraroBex.Tests
             form.Dispose();
         }
 
+        private static Control DiagramPanelOf(MainForm form)
+        {
+            object panelManager = Get(form, "panelManager");
+            return (Control)panelManager.GetType().GetField("diagramPanel", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panelManager);
+        }
+
+        // Picks the tool and clicks with it at each point, as the diagram panel hands the clicks to the editor.
+        private static void Click(Editor editor, Tool.Type tool, params System.Drawing.Point[] points)
+        {
+            editor.SetTool(tool);
+            foreach (System.Drawing.Point point in points)
+            {
+                editor.OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, point.X, point.Y, 0));
+                editor.OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, point.X, point.Y, 0));
+            }
+        }
+
         private static Control.ControlCollection DiagramArea(MainForm form)
         {
             return ((SplitContainer)Get(form, "verticalSplitContainer")).Panel2.Controls;
@@ -215,9 +232,7 @@ namespace BraroBex.Tests
                 Call(form, "classDiagramToolStripMenuItem_Click", form, EventArgs.Empty);
                 Call(form, "interactionOverviewDiagramToolStripMenuItem1_Click", form, EventArgs.Empty);
                 Editor editor = ((EventManager)Get(form, "eventManager")).GetEditor();
-                editor.SetTool(Tool.Type.InlineInteraction);
-                editor.OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, 60, 80, 0));
-                editor.OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, 60, 80, 0));
+                Click(editor, Tool.Type.InlineInteraction, new System.Drawing.Point(60, 80));
                 LocationInlineInteraction inline = editor.GetDiagram().GetLocations().OfType<LocationInlineInteraction>().Single();
 
                 using (ChooseSequenceDiagram choose = new ChooseSequenceDiagram())
@@ -303,8 +318,8 @@ namespace BraroBex.Tests
             }
         }
 
-        // Answers each modal dialog the program shows as a user would, with its default button, and keeps it.
-        private static Timer AnswerDialogs(List<Form> dialogs)
+        // Answers each modal dialog the program shows as a user would: clicks the named buttons, then the default one.
+        private static Timer AnswerDialogs(List<Form> dialogs, params string[] buttons)
         {
             Timer user = new Timer { Interval = 100 };
             user.Tick += delegate
@@ -312,6 +327,10 @@ namespace BraroBex.Tests
                 Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
                 if (dialog == null || dialogs.Contains(dialog)) return;
                 dialogs.Add(dialog);
+                foreach (Button button in dialog.Controls.OfType<Button>().Where(b => buttons.Contains(b.Text)).ToList())
+                {
+                    button.PerformClick();
+                }
                 dialog.AcceptButton.PerformClick();
             };
             user.Start();
@@ -361,13 +380,9 @@ namespace BraroBex.Tests
                 form.Show(); // loads the window as Start does
                 Call(form, "useCaseDiagramToolStripMenuItem1_Click", form, EventArgs.Empty);
                 Editor editor = ((EventManager)Get(form, "eventManager")).GetEditor();
-                editor.SetTool(Tool.Type.Actor);
-                editor.OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, 100, 100, 0));
-                editor.OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, 100, 100, 0));
+                Click(editor, Tool.Type.Actor, new System.Drawing.Point(100, 100));
                 Application.DoEvents(); // the new actor's name is drawn in editing and its text box shown with the focus
-                object panelManager = Get(form, "panelManager");
-                Control diagramPanel = (Control)panelManager.GetType().GetField("diagramPanel", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panelManager);
-                TextBox box = diagramPanel.Controls.OfType<TextBox>().Single();
+                TextBox box = DiagramPanelOf(form).Controls.OfType<TextBox>().Single();
                 Assert.True(box.Visible);
 
                 box.Text = "";
@@ -376,6 +391,41 @@ namespace BraroBex.Tests
 
                 Assert.Equal(new[] { "BraroBex" }, dialogs.Select(d => d.Text));
                 Assert.Equal("Actor0", editor.GetDiagram().GetLocations().OfType<LocationActor>().Single().GetModelElement().GetName());
+            }
+            finally
+            {
+                user.Dispose();
+                Stop(form);
+            }
+        }
+
+        // Issue 9: the popup square of a state opens its popup, whose buttons edit the state's actions in their collection editors.
+        [Fact]
+        public void TheStatePopupAddsAnEntryActionToTheState()
+        {
+            MainForm form = new MainForm();
+            List<Form> dialogs = new List<Form>();
+            Timer user = AnswerDialogs(dialogs, "Add");
+            try
+            {
+                form.Show(); // loads the window as Start does
+                Call(form, "stateMachineDiagramToolStripMenuItem1_Click", form, EventArgs.Empty);
+                Editor editor = ((EventManager)Get(form, "eventManager")).GetEditor();
+                Click(editor, Tool.Type.State, new System.Drawing.Point(100, 100));
+                LocationBehavioralState state = editor.GetDiagram().GetLocations().OfType<LocationBehavioralState>().Single();
+                // select the state, then click its popup square
+                Click(editor, Tool.Type.Select, state.GetCentre(), state.GetEditToolRectangle().Location + new System.Drawing.Size(5, 5));
+
+                Control diagramPanel = DiagramPanelOf(form);
+                ToolStripDropDown popup = (ToolStripDropDown)diagramPanel.GetType().GetField("popup", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(diagramPanel);
+                Control statePopup = Assert.IsType<PopupBehavioralState>(((ToolStripControlHost)popup.Items[0]).Control);
+                // shown whole: its buttons inside it, it inside the drop-down
+                Assert.True(statePopup.Visible && statePopup.ClientRectangle.Contains(statePopup.Controls[0].Bounds) && popup.ClientRectangle.Contains(statePopup.Bounds));
+                statePopup.Controls[0].Controls.OfType<Button>().Single(b => b.Text == "Entry...").PerformClick();
+
+                Assert.Equal("ReadOnlyEntryEventAction Collection Editor", Assert.Single(dialogs).Text);
+                Assert.Equal("entry / ", state.GetContent());
+                Assert.NotEqual(Location.State.EditingPopUp, state.GetState());
             }
             finally
             {
@@ -395,8 +445,7 @@ namespace BraroBex.Tests
                 Call(form, "newToolStripMenuItem_Click", form, EventArgs.Empty);
 
                 // Mono still paints the diagram panel that New took off the window (the program died on it).
-                object panelManager = Get(form, "panelManager");
-                Control diagramPanel = (Control)panelManager.GetType().GetField("diagramPanel", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panelManager);
+                Control diagramPanel = DiagramPanelOf(form);
                 Control panel = (Control)diagramPanel.GetType().GetField("panel1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(diagramPanel);
                 panel.Size = new System.Drawing.Size(300, 200);
                 using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(300, 200))

@@ -1063,6 +1063,7 @@ namespace BraroBex.UI
             panelPoint = new Point(panel1.AutoScrollPosition.X + translatedPoint.X, panel1.AutoScrollPosition.Y + translatedPoint.Y);
 
             popup.Show(this, panelPoint);
+            popupClass.Bounds = host.Bounds; // Mono sized it before it took the drop-down's font
             host.Leave += new EventHandler(this.OnPopupLeave);
         }
 

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing.Design;
 using System.Windows.Forms;
 using BraroBex.BraroBex.Diagrams;
-using BraroBex.BraroBex.ModelElements;
 
 namespace BraroBex.UI.Popups
 {
@@ -14,28 +13,36 @@ namespace BraroBex.UI.Popups
     public class PopupClass : UserControl
     {
         private FlowLayoutPanel flowLayoutPanel1;
-        private ModelElement modelElement;
+        private object component;
         private RuntimeServiceProvider runtimeServiceProvider;
 
         public PopupClass(Location location, RuntimeServiceProvider runtimeServiceProvider)
+            : this(location.GetModelElement(), runtimeServiceProvider, "Attributes", "Operations")
         {
-            this.modelElement = location.GetModelElement();
+        }
+
+        // One button a collection property of the component, each opening the property's collection editor.
+        protected PopupClass(object component, RuntimeServiceProvider runtimeServiceProvider, params string[] propertyNames)
+        {
+            this.component = component;
             this.runtimeServiceProvider = runtimeServiceProvider;
             this.flowLayoutPanel1 = new FlowLayoutPanel();
             this.flowLayoutPanel1.AutoSize = true;
             this.flowLayoutPanel1.FlowDirection = FlowDirection.TopDown;
-            this.flowLayoutPanel1.Controls.Add(CreateButton("Attributes"));
-            this.flowLayoutPanel1.Controls.Add(CreateButton("Operations"));
+            foreach (string propertyName in propertyNames)
+            {
+                this.flowLayoutPanel1.Controls.Add(CreateButton(propertyName));
+            }
             this.Controls.Add(this.flowLayoutPanel1);
             this.AutoSize = true;
-            this.Name = "PopupClass";
+            this.Name = GetType().Name;
         }
 
         private Button CreateButton(string propertyName)
         {
             Button button = new Button();
             button.AutoSize = true;
-            button.Text = propertyName + "...";
+            button.Text = propertyName.Replace('_', ' ') + "...";
             button.Tag = propertyName;
             button.Click += new EventHandler(button_Click);
             return button;
@@ -43,10 +50,10 @@ namespace BraroBex.UI.Popups
 
         private void button_Click(object sender, EventArgs e)
         {
-            PropertyDescriptor property = TypeDescriptor.GetProperties(modelElement)[(string)((Button)sender).Tag];
+            PropertyDescriptor property = TypeDescriptor.GetProperties(component)[(string)((Button)sender).Tag];
             UITypeEditor typeEditor = (UITypeEditor)property.GetEditor(typeof(UITypeEditor));
-            object value = typeEditor.EditValue(runtimeServiceProvider, runtimeServiceProvider, property.GetValue(modelElement));
-            property.SetValue(modelElement, value);
+            object value = typeEditor.EditValue(runtimeServiceProvider, runtimeServiceProvider, property.GetValue(component));
+            property.SetValue(component, value);
         }
     }
 }
