@@ -21,7 +21,7 @@ namespace BraroBex.UI.Popups
         {
         }
 
-        // One button a collection property of the component, each opening the property's collection editor.
+        // A button for each collection property of the component, opening the property's collection editor.
         protected PopupClass(object component, RuntimeServiceProvider runtimeServiceProvider, params string[] propertyNames)
         {
             this.component = component;
