@@ -406,6 +406,7 @@ namespace BraroBex.Tests
             MainForm form = new MainForm();
             List<Form> dialogs = new List<Form>();
             Timer user = AnswerDialogs(dialogs, "Add");
+            ToolStripDropDown popup = null;
             try
             {
                 form.Show(); // loads the window as Start does
@@ -417,7 +418,7 @@ namespace BraroBex.Tests
                 Click(editor, Tool.Type.Select, state.GetCentre(), state.GetEditToolRectangle().Location + new System.Drawing.Size(5, 5));
 
                 Control diagramPanel = DiagramPanelOf(form);
-                ToolStripDropDown popup = (ToolStripDropDown)diagramPanel.GetType().GetField("popup", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(diagramPanel);
+                popup = (ToolStripDropDown)diagramPanel.GetType().GetField("popup", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(diagramPanel);
                 Control statePopup = Assert.IsType<PopupBehavioralState>(((ToolStripControlHost)popup.Items[0]).Control);
                 // shown whole: its buttons inside it, it inside the drop-down
                 Assert.True(statePopup.Visible && statePopup.ClientRectangle.Contains(statePopup.Controls[0].Bounds) && popup.ClientRectangle.Contains(statePopup.Bounds));
@@ -430,6 +431,7 @@ namespace BraroBex.Tests
             finally
             {
                 user.Dispose();
+                popup?.Dispose(); // the panel keeps its drop-down outside its controls: left to the finalizer, Mono's X11 driver fails on it at unload
                 Stop(form);
             }
         }
