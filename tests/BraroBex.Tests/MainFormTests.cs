@@ -454,6 +454,10 @@ namespace BraroBex.Tests
                 {
                     panel.DrawToBitmap(bitmap, new System.Drawing.Rectangle(0, 0, 300, 200));
                 }
+                // nor the pointer move and key release already on their way to it (the program closed on them)
+                Control dummyControl = (Control)diagramPanel.GetType().GetField("dummyControl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(diagramPanel);
+                typeof(Control).GetMethod("OnMouseMove", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel, new object[] { new MouseEventArgs(MouseButtons.None, 0, 10, 10, 0) });
+                typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dummyControl, new object[] { new KeyEventArgs(Keys.ControlKey) });
             }
             finally
             {

@@ -255,7 +255,7 @@ namespace BraroBex.UI
 
         private void dummyControl_KeyDown(object sender, KeyEventArgs e)
         {
-            editor.SetIsShiftDown(true);
+            editor?.SetIsShiftDown(true); // no editor once the panel is taken off the window
             if (ShortcutKeyPressed != null)
             {
                 ShortcutKeyPressed(e);
@@ -265,7 +265,7 @@ namespace BraroBex.UI
 
         private void dummyControl_KeyUp(object sender, KeyEventArgs e)
         {
-            editor.SetIsShiftDown(false);
+            editor?.SetIsShiftDown(false);
         }
 
         private void InitializeInputBox()
@@ -388,7 +388,7 @@ namespace BraroBex.UI
             try
             {
                 this.Focus();
-                if (e.Button == System.Windows.Forms.MouseButtons.Right)
+                if (e.Button == System.Windows.Forms.MouseButtons.Right || editor == null)
                     return;
                 e = GetTraslatedMouseEventArgs(e);
                 if (!inputBox.Visible)
@@ -427,7 +427,7 @@ namespace BraroBex.UI
 
         private void panel1_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
         {
-            if (e.Button == System.Windows.Forms.MouseButtons.Right)
+            if (e.Button == System.Windows.Forms.MouseButtons.Right || editor == null)
                 return;
             e = GetTraslatedMouseEventArgs(e);
             editor.OnMouseMove(e);
@@ -440,7 +440,7 @@ namespace BraroBex.UI
         {
             try
             {
-                if (e.Button == System.Windows.Forms.MouseButtons.Right)
+                if (e.Button == System.Windows.Forms.MouseButtons.Right || editor == null)
                     return;
                 e = GetTraslatedMouseEventArgs(e);
                 editor.OnMouseUp(e);
@@ -512,7 +512,7 @@ namespace BraroBex.UI
 
         private void panel1_PreviewKeyDown(object sender, System.Windows.Forms.PreviewKeyDownEventArgs e)
         {
-            editor.SetIsShiftDown(true);
+            editor?.SetIsShiftDown(true);
         }
 
         protected override void OnMouseWheel(MouseEventArgs e)
