@@ -626,6 +626,12 @@ namespace BraroBex.BraroBex.Diagrams
 					foreach (LinkPoint linkPoint in link.GetLinkPoints())
 					{
 						Point p = linkPoint.GetPoint();
+						if (!first)
+						{
+							left = right = p.X;
+							top = bottom = p.Y;
+							first = true;
+						}
 						if (p.X < left)
 						{							
 							left = p.X;
@@ -999,7 +1005,7 @@ namespace BraroBex.BraroBex.Diagrams
 			
 			foreach (Location location in locations)
 			{
-				if (location.GetState() == Location.State.Selected)
+				if (location is LocationFrame || location.GetState() == Location.State.Selected)
 				{					
 					selectedLocations.Add(location);
 				}				
@@ -1007,7 +1013,7 @@ namespace BraroBex.BraroBex.Diagrams
 
 			foreach (Location location in locations)
 			{
-				if (location.GetState() != Location.State.Selected)
+				if (!(location is LocationFrame) && location.GetState() != Location.State.Selected)
 				{					
 					selectedLocations.Add(location);
 				}				
