@@ -179,6 +179,7 @@ namespace BraroBex
         private PopupManager popupManager;
         private UserControl toolStrip;
         private string preferencePath;
+        private bool closeCancelled;
 
         /// <summary>
         /// Clean up any resources being used.
@@ -2167,6 +2168,10 @@ namespace BraroBex
             if (braroBex.HasDirtyData())
             {
                 this.CloseExistingFile();
+                if (closeCancelled)
+                {
+                    return;
+                }
             }
             FileManager.GetIntance().New(braroBex);
         }
@@ -2574,6 +2579,7 @@ namespace BraroBex
         }
         private void CloseExistingFile()
         {
+            closeCancelled = false;
             if (braroBex.HasDirtyData())
             {
                 string dialogMessage = "";
@@ -2605,6 +2611,7 @@ namespace BraroBex
                         performSaveAs();
                     }
                 }
+                closeCancelled = result == DialogResult.Cancel || (result == DialogResult.Yes && braroBex.HasDirtyData());
             }
         }
 
@@ -2924,6 +2931,7 @@ namespace BraroBex
             finally
             {
                 CloseExistingFile();
+                e.Cancel = closeCancelled;
             }
         }
 
@@ -2959,7 +2967,10 @@ namespace BraroBex
         private void RenameTreeItem()
         {
             mainTreeView.LabelEdit = true;
-            selectedNode.BeginEdit();
+            if (selectedNode != null)
+            {
+                selectedNode.BeginEdit();
+            }
         }
 
         private void DeleteTreeItem()
