@@ -132,6 +132,10 @@ namespace BraroBex.BraroBex.ModelElements
                 if (diagram.GetName() == name)
                 {
                     diagramIDs.Remove(diagram.GetID());
+                    if (currentDiagramIDIsSet && currentDiagramID == diagram.GetID())
+                    {
+                        currentDiagramIDIsSet = false;
+                    }
                     break;
                 }
             }
