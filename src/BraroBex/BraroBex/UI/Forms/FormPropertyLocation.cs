@@ -23,7 +23,7 @@ namespace BraroBex.UI.Forms
 
 		public void UpdateFormField()
 		{
-			propertyGrid1.ResetSelectedProperty();
+			propertyGrid1.Refresh();
 			
 		}
 
