@@ -34,7 +34,7 @@ namespace BraroBex.BraroBex.Diagrams.Links
                     + LocationLifeline.TOP_BOTTOM_MARGIN;
             if(lifeline.GetCreationLink() != null 
                     && lifeline.GetCreationLink() != this)
-                minY = System.Math.Max(minY, lifeline.GetRectangle().Y + LocationLifeline.BOX_HEIGHT
+                minY = System.Math.Max(minY, lifeline.GetCreationLink().GetY()
                         + LocationLifeline.TOP_BOTTOM_MARGIN);
 
            
