@@ -259,7 +259,8 @@ namespace BraroBex.UI
             if (ShortcutKeyPressed != null)
             {
                 ShortcutKeyPressed(e);
-                this.Cursor = editor.GetCursor();
+                if (editor != null)
+                    this.Cursor = editor.GetCursor();
             }
         }
 
