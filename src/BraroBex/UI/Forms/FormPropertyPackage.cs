@@ -33,7 +33,7 @@ namespace BraroBex.UI.Forms
 
         public void UpdateFormField()
         {
-            propertyGrid1.ResetSelectedProperty();
+            propertyGrid1.Refresh();
 
         }
 
