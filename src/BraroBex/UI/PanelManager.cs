@@ -103,6 +103,9 @@ namespace BraroBex.UI
             diagramPanel.Dock = DockStyle.Fill;
             controlCollection.Add(diagramPanel);
             controlCollection.Add(toolStrip);
+            diagramPanel.AddShortcutKeyPressedHandler(OnShortcutKeyPressed);
+            diagramPanel.AddAutoScrollPositionHandler(OnAutoScrollPositionChange);
+            diagramPanel.AddZoomRatioChangeHandler(OnZoomRatioChange);
         }
 
         public void AddAutoScrollPositionHandler(AutoScrollPositionChangeHandler autoScrollPositionChange)
