@@ -137,7 +137,7 @@ namespace BraroBex.BraroBex.Tools
             }
 
             Location location = diagram.GetHitLocationIgnoreLocations(new Point(e.X, e.Y), new List<Location>() { endLocation });
-            if (location != null && this.IsValidEndLocation(location)) {
+            if (this.link != null && location != null && this.IsValidEndLocation(location)) {
                 this.diagram.RemoveLocation(this.endLocation);
                 this.link.RemoveDependentLocation(this.endLocation);
                 this.endLocation = location;
