@@ -40,13 +40,13 @@ namespace BraroBex.BraroBex.Diagrams {
         }
 
         public override void AlignGuideline(int guideline, Util.VerticalAlignment verticalAlignment, Util.HorizontalAlignment horizontalAlignment) {
-            int y = this.GetRectangle().Y;
+            int y = this.GetRectangle().Y + this.GetRectangle().Height / 2;
             int upper_y = y / guideline * guideline;
             int remainder_y = y % guideline;
             int up_down_y = remainder_y > guideline / 2 ? guideline : 0;
             y = upper_y + up_down_y;
 
-            int x = this.GetRectangle().X;
+            int x = this.GetRectangle().X + this.GetRectangle().Width / 2;
             int upper_x = x / guideline * guideline;
             int remainder_x = x % guideline;
             int up_down_x = remainder_x > guideline / 2 ? guideline : 0;
