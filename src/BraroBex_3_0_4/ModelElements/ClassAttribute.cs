@@ -55,6 +55,8 @@ namespace BraroBex.BraroBex.ModelElements
         {
             ClassAttribute clonedAttribute = new ClassAttribute(isStatic, name, visibility, type,
                                                       multiplicityFrom, multiplicityTo, stringValue);
+            clonedAttribute.invalidText = invalidText;
+            clonedAttribute.isValid = isValid;
             return clonedAttribute;
         }
 
