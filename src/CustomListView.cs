@@ -62,10 +62,13 @@ namespace SOLMEREN {
         }
 
         void CustomListView_DrawColumnHeader(object sender, DrawListViewColumnHeaderEventArgs e) {
-            this.Columns[0].Width = 50;
-            this.Columns[1].Width = 200;
-            this.Columns[2].Width = 50;
-            this.Columns[3].Width = 50;
+            e.DrawDefault = true;
+            if (this.Columns.Count >= 4) {
+                this.Columns[0].Width = 50;
+                this.Columns[1].Width = 200;
+                this.Columns[2].Width = 50;
+                this.Columns[3].Width = 50;
+            }
         }
     }
 }
