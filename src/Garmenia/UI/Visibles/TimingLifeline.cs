@@ -27,6 +27,7 @@ namespace BraroBex.UI.Visibles {
 		  graphics.RotateTransform(angle);
 		  graphics.TranslateTransform(-(float)oldBitmap.Width / 2f, -(float)oldBitmap.Height / 2f);
 		  graphics.DrawImage(oldBitmap, new Point(0, 0));
+		  graphics.Dispose();
 		  return newBitmap;
 	   }
 
@@ -43,6 +44,10 @@ namespace BraroBex.UI.Visibles {
 			 graphics.DrawString(text, font, textBrush, new RectangleF(0, 0, rectangle.Width, rectangle.Height), stringFormat);
 			 Bitmap bitmap = RotateImageByAngle(newBitmap, 180f);
 			 g.DrawImage(bitmap, rectangle.X, rectangle.Y);
+			 bitmap.Dispose();
+			 graphics.Dispose();
+			 stringFormat.Dispose();
+			 newBitmap.Dispose();
 		  }
 	   }
     }
