@@ -228,6 +228,7 @@ namespace BraroBex.BraroBex.ModelElements
                 clAttributes.Add(classAttribute.Clone());
             }
             modelElement.classAttributes = clAttributes;
+            modelElement.classOperations = new List<ClassOperation>(this.classOperations);
             modelElement.typeString = this.typeString;
             modelElement.packageID = this.packageID;
             modelElement.type = this.type;
@@ -311,12 +312,12 @@ namespace BraroBex.BraroBex.ModelElements
         /// <param name="classOperation">The operation</param>
         public void AddClassOperation(ClassOperation classOperation)
         {
-            int index = 0;
-            for (int i = classOperations.Count - 1; i >= 0; i--)
+            int index = classOperations.Count;
+            for (int i = 0; i < classOperations.Count; i++)
             {
-                index = i;
                 if (classOperation.GetName().CompareTo(classOperations[i].GetName()) < 0)
                 {
+                    index = i;
                     break;
                 }
             }
