@@ -51,9 +51,21 @@ namespace BraroBex.BraroBex.Diagrams
                 link.middlePoints.Add(linkPoint.Clone());
             }
             link.dragPoint = new Point(dragPoint.X, dragPoint.Y);
-            if (linkEditingText != null)
+            if (linkFromText != null)
             {
-                link.linkEditingText = linkEditingText.Clone();
+                link.linkFromText = linkFromText.Clone();
+            }
+            if (linkToText != null)
+            {
+                link.linkToText = linkToText.Clone();
+            }
+            if (linkFromEditingText != null)
+            {
+                link.linkFromEditingText = linkFromEditingText.Clone();
+            }
+            if (linkToEditingText != null)
+            {
+                link.linkToEditingText = linkToEditingText.Clone();
             }
             link.relationshipID = relationshipID;
             link.startLocationID = startLocationID;
