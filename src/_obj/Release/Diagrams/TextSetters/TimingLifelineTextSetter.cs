@@ -14,7 +14,7 @@ namespace BraroBex.BraroBex.Diagrams.TextSetters
         {
             Rectangle rectangle = this.location.GetRectangle();
 
-            Size textSize = Util.GetTextSizeWithWidth(newText, rectangle.Width - 20);
+            Size textSize = Util.GetTextSizeWithWidth(newText, rectangle.Height - 20);
             int width = Math.Max(textSize.Height + 20, rectangle.Width);
             int height = Math.Max(textSize.Width + 20, rectangle.Height);
 
