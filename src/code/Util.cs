@@ -35,6 +35,9 @@ namespace BraroBex.BraroBex {
             InitialiseDraftGraphics(g, quality);
 
             SizeF sizeF = g.MeasureString(text, font, (SizeF)size, sf, out charactersFitted, out linesFilled);
+            g.Dispose();
+            bmp.Dispose();
+            sf.Dispose();
 
             int resultWidth = (int)sizeF.Width + 1;
             int resultHeight = linesFilled * font.Height;
@@ -319,7 +322,7 @@ namespace BraroBex.BraroBex {
             Font font = BraroBexProperties.GetInstance().GetFont();            
             int lastLinesFilled = 0;
             for (int i = 0; i < text.Length; i++) {
-                Size size2 = Util.GetTextSizeWithWidth(text.Substring(0, i + 1), new Size(size.Width, font.Height), fontStyle, true, out charactersFitted, out linesFilled);
+                Size size2 = Util.GetTextSizeWithWidth(text.Substring(0, i + 1), new Size(size.Width, int.MaxValue), fontStyle, true, out charactersFitted, out linesFilled);
                 if (lastLinesFilled >= 1 && linesFilled > lastLinesFilled)
                     stringBuilder.Append("\n");
                 lastLinesFilled = linesFilled;
