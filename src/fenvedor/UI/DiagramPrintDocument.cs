@@ -75,8 +75,9 @@ namespace BraroBex.UI {
             Rectangle graphicsRect = e.MarginBounds;
             if (diagramRect.Width <= 0 || graphicsRect.Width <= 0 || 
                 diagramRect.Height <= 0 || graphicsRect.Height <= 0) {
-                widthRatio = 0;
-                heightRatio = 0;
+                widthRatio = 1;
+                heightRatio = 1;
+                return;
             }            
             widthRatio = (float)(graphicsRect.Width * 1f / diagramRect.Width );
             heightRatio = (float)(graphicsRect.Height * 1f / diagramRect.Height);
@@ -153,8 +154,10 @@ namespace BraroBex.UI {
                 noOfPages = this.GetNoOfPages(diagram, e, out noOfHorizontalPages, out noOfVerticalPages);
                 e.Graphics.ScaleTransform(1.0f, 1.0f);
 
-                this.pageXIndex = this.pageIndex % noOfHorizontalPages;
-                this.pageYIndex = this.pageIndex / noOfHorizontalPages;
+                if (noOfHorizontalPages > 0) {
+                    this.pageXIndex = this.pageIndex % noOfHorizontalPages;
+                    this.pageYIndex = this.pageIndex / noOfHorizontalPages;
+                }
                 
                 e.Graphics.TranslateTransform(left + -1.0f* width * this.pageXIndex, top + -1.0f * height * this.pageYIndex);
                 diagramComposer.Draw(e.Graphics, new DiagramPanel());
