@@ -60,9 +60,9 @@ namespace BraroBex.BraroBex.Diagrams.TextSetters
 
         public override string GetEditingText()
         {
-            if (link.GetEditingText(1) != null)
+            if (link.GetEditingText(2) != null)
             {
-                return link.GetEditingText(1).GetText();
+                return link.GetEditingText(2).GetText();
             }
             else return "";
         }
