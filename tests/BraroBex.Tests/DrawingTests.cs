@@ -189,6 +189,20 @@ namespace BraroBex.Tests
                 PrintPageEventArgs e = document.PrintFirstPage(g, new Rectangle(10, 10, 200, 200), new Rectangle(0, 0, 300, 300));
                 Assert.True(e.HasMorePages);
             }
+
+            // an empty diagram without its frame has nothing to measure and prints one blank page in each mode
+            Diagram empty = DiagramFactory.GetFactory().Factory(new BraroBexApplication().GetCurrentPackage(), global::BraroBex.BraroBex.Diagrams.Type.ClassDiagram);
+            empty.SetFrameIsShowed(false);
+            foreach (PrintDocumentMode mode in new[] { PrintDocumentMode.ActualSize, PrintDocumentMode.FitToPage, PrintDocumentMode.FitToPageKeepAspectRatio })
+            {
+                using (Bitmap bitmap = new Bitmap(300, 300))
+                using (Graphics g = Graphics.FromImage(bitmap))
+                {
+                    PagePrinter document = new PagePrinter(empty.GetID());
+                    document.SetPrintDocumentMode(mode);
+                    Assert.False(document.PrintFirstPage(g, new Rectangle(10, 10, 200, 200), new Rectangle(0, 0, 300, 300)).HasMorePages);
+                }
+            }
         }
 
         [Fact]

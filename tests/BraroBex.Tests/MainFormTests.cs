@@ -106,6 +106,8 @@ namespace BraroBex.Tests
             try
             {
                 TreeView tree = (TreeView)Get(form, "mainTreeView");
+                // F2 before any node is picked starts no edit
+                Call(form, "mainTreeView_KeyDown", tree, new KeyEventArgs(Keys.F2));
                 typeof(MainForm).GetField("selectedNode", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, tree.Nodes[0]);
 
                 Call(form, "packageToolStripMenuItem_Click", form, EventArgs.Empty);
@@ -331,7 +333,7 @@ namespace BraroBex.Tests
                 {
                     button.PerformClick();
                 }
-                dialog.AcceptButton.PerformClick();
+                if (dialog.DialogResult == DialogResult.None) dialog.AcceptButton.PerformClick();
             };
             user.Start();
             return user;
@@ -440,9 +442,20 @@ namespace BraroBex.Tests
         public void NewAfterADiagramLeavesTheRemovedDiagramPanelNothingOfTheOldProjectToPaint()
         {
             MainForm form = Start();
+            List<Form> dialogs = new List<Form>();
+            Timer user = AnswerDialogs(dialogs, "Cancel");
             try
             {
                 Call(form, "classDiagramToolStripMenuItem_Click", form, EventArgs.Empty);
+                // Cancel in the save question keeps the unsaved project, for New and for closing the window
+                Call(form, "newToolStripMenuItem_Click", form, EventArgs.Empty);
+                FormClosingEventArgs closing = new FormClosingEventArgs(CloseReason.UserClosing, false);
+                Call(form, "MainForm_FormClosing", form, closing);
+                Assert.Equal(2, dialogs.Count);
+                Assert.True(closing.Cancel);
+                TreeView tree = (TreeView)Get(form, "mainTreeView");
+                Assert.Equal("ClassDiagram0(ClassDiagram)", Assert.Single(tree.Nodes[0].Nodes.Cast<TreeNode>()).Text);
+
                 ((BraroBexApplication)Get(form, "braroBex")).CommitDirtyData();
                 Call(form, "newToolStripMenuItem_Click", form, EventArgs.Empty);
 
@@ -461,6 +474,7 @@ namespace BraroBex.Tests
             }
             finally
             {
+                user.Dispose();
                 Stop(form);
             }
         }

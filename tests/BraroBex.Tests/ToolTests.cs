@@ -124,6 +124,12 @@ namespace BraroBex.Tests
             Drag(editor, useCase.GetCentre(), new Point(useCase.GetCentre().X + 2 * unit, useCase.GetCentre().Y + 3 * unit));
             Assert.Equal(moved, useCase.GetRectangle().Location);
             Assert.Equal(Location.State.Selected, useCase.GetState());
+            // sent to back while the frame is hidden, it is still picked up where it lies
+            editor.GetDiagram().SetFrameIsShowed(false);
+            editor.AddDiagramPositionChangeHandler(delegate { });
+            editor.SendSelectionToBack();
+            Assert.Same(useCase, editor.GetDiagram().GetClickLocation(useCase.GetCentre()));
+            editor.GetDiagram().SetFrameIsShowed(true);
 
             editor.Undo();
             Diagram undone = DiagramDatabase.GetInstance().GetDiagramByID(diagramID);
@@ -186,6 +192,21 @@ namespace BraroBex.Tests
             editor.SetTool(Tool.Type.NoteAnchor);
             Drag(editor, actor.GetCentre(), useCase.GetCentre());
             Assert.Empty(editor.GetDiagram().GetLinks());
+
+            // an interface drawn from nothing onto the other kind's lollipop
+            editor = OpenEditor(DiagramType.ComponentDiagram);
+            Location component = Place(editor, Tool.Type.Component, new Point(60, 80));
+            editor.SetTool(Tool.Type.RequiredInterface);
+            Drag(editor, component.GetCentre(), new Point(300, 80));
+            editor.SetTool(Tool.Type.ProvidedInterface);
+            Drag(editor, component.GetCentre(), new Point(80, 300));
+            List<Location> locations = new List<Location>(editor.GetDiagram().GetLocations());
+            editor.SetTool(Tool.Type.ProvidedInterface);
+            Drag(editor, new Point(500, 500), locations.OfType<LocationRequiredLollipop>().Single().GetCentre());
+            editor.SetTool(Tool.Type.RequiredInterface);
+            Drag(editor, new Point(500, 500), locations.OfType<LocationProvidedLollipop>().Single().GetCentre());
+            Assert.Equal(2, editor.GetDiagram().GetLinks().Count);
+            Assert.Equal(locations, editor.GetDiagram().GetLocations());
         }
 
         // The Edit menu's commands as MainForm hands them to the editor.
