@@ -14,7 +14,7 @@ using DiagramType = BraroBex.BraroBex.Diagrams.Type;
 
 namespace BraroBex.Tests
 {
-    // Issue 3: the 13 diagram kinds, their locations, links and texts.
+    // The 13 diagram kinds, their locations, links and texts.
     public class DiagramTests
     {
         private readonly BraroBexApplication application;

@@ -17,7 +17,7 @@ using Xunit;
 
 namespace BraroBex.Tests
 {
-    // Issue 5: a diagram drawn into image files, the several-diagrams export and one print page.
+    // A diagram drawn into image files, the several-diagrams export and one print page.
     public class DrawingTests
     {
         private class PagePrinter : DiagramPrintDocument

@@ -339,7 +339,7 @@ namespace BraroBex.Tests
             return user;
         }
 
-        // Issue 10: File > Open of a file that is not a project shows the program's warning and keeps the project it had.
+        // File > Open of a file that is not a project shows the program's warning and keeps the project it had.
         [Fact]
         public void OpenOfAFileThatIsNotAProjectWarnsAndKeepsTheProject()
         {
@@ -370,7 +370,7 @@ namespace BraroBex.Tests
             }
         }
 
-        // Issue 11: an empty name typed in place is refused with one warning, and the old name comes back.
+        // An empty name typed in place is refused with one warning, and the old name comes back.
         [Fact]
         public void AnEmptyNameTypedInPlaceShowsOneWarning()
         {
@@ -401,7 +401,7 @@ namespace BraroBex.Tests
             }
         }
 
-        // Issue 9: the popup square of a state opens its popup, whose buttons edit the state's actions in their collection editors.
+        // The popup square of a state opens its popup, whose buttons edit the state's actions in their collection editors.
         [Fact]
         public void TheStatePopupAddsAnEntryActionToTheState()
         {

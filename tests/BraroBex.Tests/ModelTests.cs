@@ -16,7 +16,7 @@ using Xunit;
 
 namespace BraroBex.Tests
 {
-    // Issue 2: the model tree (packages, actors, classes), its undo/redo and saving/opening a project.
+    // The model tree (packages, actors, classes), its undo/redo and saving/opening a project.
     public class ModelTests
     {
         private readonly BraroBexApplication application;
@@ -150,7 +150,7 @@ namespace BraroBex.Tests
             }
         }
 
-        // Issue 10: an opened or new project starts with no undo history, so Undo cannot bring the previous project back.
+        // An opened or new project starts with no undo history, so Undo cannot bring the previous project back.
         [Fact]
         public void OpenAndNewStartWithAnEmptyUndoHistory()
         {

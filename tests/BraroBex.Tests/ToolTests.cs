@@ -13,7 +13,7 @@ using DiagramType = BraroBex.BraroBex.Diagrams.Type;
 
 namespace BraroBex.Tests
 {
-    // Issue 4: on each diagram kind its editor's tools place elements and links; select, move, undo and redo.
+    // On each diagram kind its editor's tools place elements and links; select, move, undo and redo.
     public class ToolTests
     {
         private readonly BraroBexApplication application;
