@@ -23,9 +23,9 @@ namespace BraroBex.BraroBex.Tools
         }
         public override Cursor GetCursor()
         {
-            Bitmap providedLollipopImage = new Bitmap(Resource1.choicePseudoState);
-            Graphics newGraphics = Graphics.FromImage(providedLollipopImage);
-            IntPtr c = providedLollipopImage.GetHicon();
+            Bitmap cursorImage = new Bitmap(Resource1.choicePseudoState);
+            Graphics newGraphics = Graphics.FromImage(cursorImage);
+            IntPtr c = cursorImage.GetHicon();
             Cursor newCursor = new Cursor(c);
             return newCursor;
         }

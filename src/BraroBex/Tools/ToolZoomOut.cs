@@ -27,12 +27,12 @@ namespace BraroBex.BraroBex.Tools
 
         public override Cursor GetCursor()
         {
-            Bitmap tmp = new Bitmap(Resource1.zoomOut);
+            Bitmap cursorImage = new Bitmap(Resource1.zoomOut);
             // cursor問題が起きるので、1ラインを加える
-            Graphics transgra = Graphics.FromImage(tmp);
-            IntPtr bmpptr = tmp.GetHicon();
-            Cursor cussor = new Cursor(bmpptr);
-            return cussor;
+            Graphics graphics = Graphics.FromImage(cursorImage);
+            IntPtr iconHandle = cursorImage.GetHicon();
+            Cursor cursor = new Cursor(iconHandle);
+            return cursor;
         }
     }
 }
