@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Xml.Serialization;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Text.RegularExpressions;
 
@@ -26,6 +28,43 @@ namespace BraroBex.BraroBex
         // This object will be shown whenever BraroBex opens
         private uint currentObjectID;
         private ObjectType currentObjectType;
+
+        // A project file may come from someone else: it may hold only the model's own types and the collections and values they keep.
+        private sealed class ProjectFileBinder : SerializationBinder
+        {
+            private static readonly System.Type[] allowedTypes = { typeof(uint), typeof(bool), typeof(string), typeof(Point), typeof(Rectangle),
+                typeof(List<>), typeof(Dictionary<,>), typeof(KeyValuePair<,>), EqualityComparer<uint>.Default.GetType().GetGenericTypeDefinition() };
+
+            public override System.Type BindToType(string assemblyName, string typeName)
+            {
+                System.Type type = System.Type.GetType(typeName + ", " + assemblyName);
+                if (type == null || !IsAllowed(type))
+                {
+                    throw new SerializationException("Unexpected type in project file: " + typeName);
+                }
+                return type;
+            }
+
+            private static bool IsAllowed(System.Type type)
+            {
+                if (type.Assembly == typeof(ProjectFileBinder).Assembly)
+                {
+                    return true;
+                }
+                if (Array.IndexOf(allowedTypes, type.IsGenericType ? type.GetGenericTypeDefinition() : type) < 0)
+                {
+                    return false;
+                }
+                foreach (System.Type argument in type.GetGenericArguments())
+                {
+                    if (!IsAllowed(argument))
+                    {
+                        return false;
+                    }
+                }
+                return true;
+            }
+        }
 
         public BraroBexApplication()
         {
@@ -247,6 +286,7 @@ namespace BraroBex.BraroBex
             try
             {
                 BinaryFormatter bFormatter = new BinaryFormatter();
+                bFormatter.Binder = new ProjectFileBinder();
                 uint rootPackageID = (uint)bFormatter.Deserialize(fs);
                 uint currentPackageID = (uint)bFormatter.Deserialize(fs);
                 uint currentDiagramID = (uint)bFormatter.Deserialize(fs);

@@ -259,6 +259,10 @@ namespace BraroBex.BraroBex {
                     attributeType = new AttributeType(AttributeType.Type.BOOLEAN);
                     isStandardType = true;
                     break;
+                case "void":
+                    attributeType = new AttributeType(AttributeType.Type.VOID);
+                    isStandardType = true;
+                    break;
             }
 
             if (!isStandardType) {

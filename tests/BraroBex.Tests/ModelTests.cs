@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using BraroBex.BraroBex;
 using BraroBex.BraroBex.Commands;
 using BraroBex.BraroBex.Diagrams;
@@ -109,10 +111,12 @@ namespace BraroBex.Tests
             shop.ParseClassOperation("+ find(in id : int, out name:string, flag) : bool", 0);
             Assert.Equal("+ find(in id:int, out name:string, flag):bool", shop.GetClassOperationTextAt(0));
             Assert.Equal(3, shop.GetClassOperations()[0].GetParameters().Count);
+            shop.ParseClassOperation("close() : void", 1);
+            Assert.Equal("close():void", shop.GetClassOperationTextAt(1));
 
             Exception bad = Assert.ThrowsAny<Exception>(() => shop.ParseClassOperation("find(in out x)", 1));
             Assert.Same(Expected(Exceptions.Type.InvalidParameterSyntax), bad);
-            Assert.Single(shop.GetClassOperations());
+            Assert.Equal(2, shop.GetClassOperations().Count);
         }
 
         [Fact]
@@ -143,10 +147,30 @@ namespace BraroBex.Tests
                 Assert.Equal(Relationship.Type.Include, Assert.Single(reopened.GetLinks()).GetRelationship().GetRelationshipType());
                 Assert.False(application.HasDirtyData());
                 Assert.Equal(path, FileManager.GetIntance().GetFleName());
+
+                // a file holding an object of a type that is not the model's is refused before that object is made
+                using (FileStream file = File.Create(path))
+                    new BinaryFormatter().Serialize(file, new NotOfTheModel());
+                Exception refused = Assert.ThrowsAny<Exception>(() => FileManager.GetIntance().Open(application, path));
+                Assert.Same(Expected(Exceptions.Type.InvalidFileForBraroBex), refused);
+                Assert.False(NotOfTheModel.Made);
+                Assert.IsType<Class>(application.GetModelElement("topLevel\tPackage0\t" + className));
             }
             finally
             {
                 File.Delete(path);
+            }
+        }
+
+        [Serializable]
+        private class NotOfTheModel
+        {
+            public static bool Made;
+
+            [OnDeserialized]
+            private void OnDeserialized(StreamingContext context)
+            {
+                Made = true;
             }
         }
 
